@@ -1,0 +1,81 @@
+using System;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Shapes;
+using System.Windows.Threading;
+using JalreRex.PelnoVel.Client.ViewModel;
+
+namespace JalreRex.PelnoVel.Client.View
+{
+	/// <summary>
+	/// Interaction logic for Unterschrift.xaml
+	/// </summary>
+	public partial class Unterschrift : UserControl
+    {
+
+		private Polyline pl;
+
+        public Unterschrift()
+        {
+            this.InitializeComponent();
+            // Hands this canvas to the view model so it can read or clear the drawn strokes; each
+            // new instance replaces the previous one.
+            SingletonODP.ControllerInstance.UnterschriftViewModel.Unterschrift = UnterschriftCanvas; 
+
+        }
+
+        private void Unterschrift_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+			if (e.ButtonState==MouseButtonState.Pressed) {
+				// Each press starts a new polyline, so separate strokes stay unconnected.
+				pl = new Polyline();
+				pl.Stroke = new SolidColorBrush(Colors.Blue);
+				pl.StrokeThickness = SingletonODP.ControllerInstance.UnterschriftViewModel.PenWidth;
+				pl.Points.Add(e.GetPosition(UnterschriftCanvas));
+				UnterschriftCanvas.Children.Add(pl);
+			}
+        }
+
+        private void Unterschrift_MouseMove(object sender, MouseEventArgs e)
+        {
+			if (e.LeftButton == MouseButtonState.Pressed) {
+				// Each move spawns a thread that only queues the point back to the UI thread,
+				// because Points belongs to the dispatcher thread.
+				Thread tUnterschrift = new Thread(UnterschriftPointAdd);
+				tUnterschrift.Start(e);
+
+			}
+        }
+
+		public void UnterschriftPointAdd(object data)
+		{
+			MouseEventArgs e=data as MouseEventArgs;
+			// Moves before the first press have no polyline to extend and are dropped.
+			if (pl!=null && e!=null) {
+				Dispatcher.BeginInvoke (DispatcherPriority.Input,
+					new Action (() => {
+						pl.Points.Add (e.GetPosition (UnterschriftCanvas));	
+					})
+				);
+			}
+		}
+
+        private void Unterschrift_StylusDown(object sender, StylusDownEventArgs e)
+        {
+
+        }
+
+        private void Unterschrift_StylusMove(object sender, StylusEventArgs e)
+        {
+
+        }
+
+        private void Unterschrift_StylusInAirMove(object sender, StylusEventArgs e)
+        {
+
+        }
+    }
+}

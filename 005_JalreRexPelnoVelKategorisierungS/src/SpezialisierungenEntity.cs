@@ -1,0 +1,794 @@
+namespace JalreRex.PelnoVel.Kategorisierung.Service
+{
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+	using System.Data;
+	using System.Collections.Generic;
+	using System.Linq.Expressions;
+	using System.ComponentModel;
+	using System;
+
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Spezialisierungen")]
+	public partial class Spezialisierungen : INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		
+        /// <summary>
+        /// One shared instance with an empty property name serves every changing notification.
+        /// Listeners learn that the entity is about to change, but not which member.
+        /// </summary>
+        private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+
+		private System.Guid _SpezialisierungID;
+		
+		private byte _AngebotID;
+		
+		private System.Guid _FragebogenID;
+		
+		private System.Guid _UserID;
+		
+		private int _Mitgl_ID;
+		
+		private byte _Bundesland;
+		
+		private int _Bezirk;
+		
+		private System.DateTime _Datum;
+
+		private string _Kennziffer;
+
+		private string _Hofname;
+
+		private string _Kategorie;
+
+		private bool _Spezialisierung;
+
+		private byte _Status;
+
+		private string _Ergebnis;
+
+		private string _Maengel;
+
+		private System.Nullable<System.DateTime> _Nachspezialisierung;
+
+		private string _Kommission;
+
+		private string _MitgliedsNr;
+
+		private EntitySet<SpezialisierungPunkte> _SpezialisierungPunkte;
+
+		private EntitySet<SpezialisierungEmpfehlung> _SpezialisierungEmpfehlung;
+
+		private EntitySet<SpezialisierungZuordnung> _SpezialisierungZuordnung;
+		
+		private EntityRef<Benutzer> _Benutzer;
+		
+		private EntityRef<Mitglieder> _Mitglieder;
+		
+		private EntityRef<Spezialangebot> _Spezialangebot;
+
+		private EntityRef<Fragebogen> _Fragebogen;
+
+    #region Extensibility Method Definitions
+    partial void OnCreated();
+    partial void OnSpezialisierungIDChanging(System.Guid value);
+    partial void OnSpezialisierungIDChanged();
+    partial void OnAngebotIDChanging(byte value);
+    partial void OnAngebotIDChanged();
+    partial void OnFragebogenIDChanging(System.Guid value);
+    partial void OnFragebogenIDChanged();
+    partial void OnUserIDChanging(System.Guid value);
+    partial void OnUserIDChanged();
+    partial void OnMitgl_IDChanging(int value);
+    partial void OnMitgl_IDChanged();
+    partial void OnBundeslandChanging(byte value);
+    partial void OnBundeslandChanged();
+    partial void OnBezirkChanging(int value);
+    partial void OnBezirkChanged();
+    partial void OnDatumChanging(System.DateTime value);
+    partial void OnDatumChanged();
+    partial void OnKennzifferChanging(string value);
+    partial void OnKennzifferChanged();
+    partial void OnHofnameChanging(string value);
+    partial void OnHofnameChanged();
+    partial void OnKategorieChanging(string value);
+    partial void OnKategorieChanged();
+    partial void OnSpezialisierungChanging(bool value);
+    partial void OnSpezialisierungChanged();
+    partial void OnStatusChanging(byte value);
+    partial void OnStatusChanged();
+    partial void OnErgebnisChanging(string value);
+    partial void OnErgebnisChanged();
+    partial void OnMaengelChanging(string value);
+    partial void OnMaengelChanged();
+    partial void OnNachspezialisierungChanging(System.Nullable<System.DateTime> value);
+    partial void OnNachspezialisierungChanged();
+    partial void OnKommissionChanging(string value);
+    partial void OnKommissionChanged();
+    partial void OnMitgliedsNrChanging(string value);
+    partial void OnMitgliedsNrChanged();
+    #endregion
+
+		public Spezialisierungen()
+		{
+			// The attach and detach callbacks set each child's back reference when it is added to
+			// or removed from these collections, keeping both sides in step.
+			this._SpezialisierungPunkte = new EntitySet<SpezialisierungPunkte>(new Action<SpezialisierungPunkte>(this.attach_SpezialisierungPunkte), new Action<SpezialisierungPunkte>(this.detach_SpezialisierungPunkte));
+			this._SpezialisierungEmpfehlung = new EntitySet<SpezialisierungEmpfehlung>(new Action<SpezialisierungEmpfehlung>(this.attach_SpezialisierungEmpfehlung), new Action<SpezialisierungEmpfehlung>(this.detach_SpezialisierungEmpfehlung));
+			this._SpezialisierungZuordnung = new EntitySet<SpezialisierungZuordnung>(new Action<SpezialisierungZuordnung>(this.attach_SpezialisierungZuordnung), new Action<SpezialisierungZuordnung>(this.detach_SpezialisierungZuordnung));
+			// Empty references report no loaded or assigned value. This leaves the key setters
+			// free to change the keys until a reference is set.
+			this._Benutzer = default(EntityRef<Benutzer>);
+			this._Mitglieder = default(EntityRef<Mitglieder>);
+			this._Spezialangebot = default(EntityRef<Spezialangebot>);
+			this._Fragebogen = default(EntityRef<Fragebogen>);
+			// Runs after the collections exist, so a partial implementation can already use them.
+			OnCreated();
+		}
+
+		/// <summary>
+		/// The key is not marked as generated by the database, so it must be set before insert.
+		/// Otherwise Guid.Empty is sent.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SpezialisierungID", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=true)]
+		public System.Guid SpezialisierungID
+		{
+			get
+			{
+				return this._SpezialisierungID;
+			}
+			set
+			{
+				// Assigning the value already held raises no events and is not tracked as a
+				// change.
+				if ((this._SpezialisierungID != value))
+				{
+					this.OnSpezialisierungIDChanging(value);
+					// Raised before the field changes, so the change tracker can still read the
+					// old value.
+					this.SendPropertyChanging();
+					this._SpezialisierungID = value;
+					this.SendPropertyChanged("SpezialisierungID");
+					this.OnSpezialisierungIDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_AngebotID", DbType="TinyInt NOT NULL")]
+		public byte AngebotID
+		{
+			get
+			{
+				return this._AngebotID;
+			}
+			set
+			{
+				if ((this._AngebotID != value))
+				{
+					// The key cannot change while the Spezialangebot reference is loaded or
+					// assigned, since key and reference would then disagree. Change the offer
+					// through the Spezialangebot property instead. FragebogenID, UserID and
+					// Mitgl_ID follow the same rule.
+					if (this._Spezialangebot.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.OnAngebotIDChanging(value);
+					this.SendPropertyChanging();
+					this._AngebotID = value;
+					this.SendPropertyChanged("AngebotID");
+					this.OnAngebotIDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FragebogenID", DbType="UniqueIdentifier NOT NULL")]
+		public System.Guid FragebogenID
+		{
+			get
+			{
+				return this._FragebogenID;
+			}
+			set
+			{
+				if ((this._FragebogenID != value))
+				{
+					if (this._Fragebogen.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.OnFragebogenIDChanging(value);
+					this.SendPropertyChanging();
+					this._FragebogenID = value;
+					this.SendPropertyChanged("FragebogenID");
+					this.OnFragebogenIDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_UserID", DbType="UniqueIdentifier NOT NULL")]
+		public System.Guid UserID
+		{
+			get
+			{
+				return this._UserID;
+			}
+			set
+			{
+				if ((this._UserID != value))
+				{
+					if (this._Benutzer.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.OnUserIDChanging(value);
+					this.SendPropertyChanging();
+					this._UserID = value;
+					this.SendPropertyChanged("UserID");
+					this.OnUserIDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Mitgl_ID", DbType="Int NOT NULL")]
+		public int Mitgl_ID
+		{
+			get
+			{
+				return this._Mitgl_ID;
+			}
+			set
+			{
+				if ((this._Mitgl_ID != value))
+				{
+					if (this._Mitglieder.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.OnMitgl_IDChanging(value);
+					this.SendPropertyChanging();
+					this._Mitgl_ID = value;
+					this.SendPropertyChanged("Mitgl_ID");
+					this.OnMitgl_IDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Bundesland", DbType="TinyInt NOT NULL")]
+		public byte Bundesland
+		{
+			get
+			{
+				return this._Bundesland;
+			}
+			set
+			{
+				if ((this._Bundesland != value))
+				{
+					this.OnBundeslandChanging(value);
+					this.SendPropertyChanging();
+					this._Bundesland = value;
+					this.SendPropertyChanged("Bundesland");
+					this.OnBundeslandChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Bezirk", DbType="Int NOT NULL")]
+		public int Bezirk
+		{
+			get
+			{
+				return this._Bezirk;
+			}
+			set
+			{
+				if ((this._Bezirk != value))
+				{
+					this.OnBezirkChanging(value);
+					this.SendPropertyChanging();
+					this._Bezirk = value;
+					this.SendPropertyChanged("Bezirk");
+					this.OnBezirkChanged();
+				}
+			}
+		}
+		
+		/// <summary>
+		/// The Date column keeps no time of day; any time part is lost on the round trip.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Datum", DbType="Date NOT NULL")]
+		public System.DateTime Datum
+		{
+			get
+			{
+				return this._Datum;
+			}
+			set
+			{
+				if ((this._Datum != value))
+				{
+					this.OnDatumChanging(value);
+					this.SendPropertyChanging();
+					this._Datum = value;
+					this.SendPropertyChanged("Datum");
+					this.OnDatumChanged();
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Holds at most 15 characters. The setter itself does not check the length.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Kennziffer", DbType="NVarChar(15)")]
+		public string Kennziffer
+		{
+			get
+			{
+				return this._Kennziffer;
+			}
+			set
+			{
+				if ((this._Kennziffer != value))
+				{
+					this.OnKennzifferChanging(value);
+					this.SendPropertyChanging();
+					this._Kennziffer = value;
+					this.SendPropertyChanged("Kennziffer");
+					this.OnKennzifferChanged();
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Holds at most 90 characters. The setter does not check the length.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Hofname", DbType="NVarChar(90)")]
+		public string Hofname
+		{
+			get
+			{
+				return this._Hofname;
+			}
+			set
+			{
+				if ((this._Hofname != value))
+				{
+					this.OnHofnameChanging(value);
+					this.SendPropertyChanging();
+					this._Hofname = value;
+					this.SendPropertyChanged("Hofname");
+					this.OnHofnameChanged();
+				}
+			}
+		}
+		
+		/// <summary>
+		/// At most one character. Null is allowed, as the column is nullable.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Kategorie", DbType="NVarChar(1)")]
+		public string Kategorie
+		{
+			get
+			{
+				return this._Kategorie;
+			}
+			set
+			{
+				if ((this._Kategorie != value))
+				{
+					this.OnKategorieChanging(value);
+					this.SendPropertyChanging();
+					this._Kategorie = value;
+					this.SendPropertyChanged("Kategorie");
+					this.OnKategorieChanged();
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Maps to a Bit column, so the database holds only 0 or 1.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Spezialisierung", DbType="Bit NOT NULL")]
+		public bool Spezialisierung
+		{
+			get
+			{
+				return this._Spezialisierung;
+			}
+			set
+			{
+				if ((this._Spezialisierung != value))
+				{
+					this.OnSpezialisierungChanging(value);
+					this.SendPropertyChanging();
+					this._Spezialisierung = value;
+					this.SendPropertyChanged("Spezialisierung");
+					this.OnSpezialisierungChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Status", DbType="TinyInt NOT NULL")]
+		public byte Status
+		{
+			get
+			{
+				return this._Status;
+			}
+			set
+			{
+				if ((this._Status != value))
+				{
+					this.OnStatusChanging(value);
+					this.SendPropertyChanging();
+					this._Status = value;
+					this.SendPropertyChanged("Status");
+					this.OnStatusChanged();
+				}
+			}
+		}
+
+		/// <summary>
+		/// At most one character, or null.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Ergebnis", DbType="NVarChar(1)")]
+		public string Ergebnis
+		{
+			get
+			{
+				return this._Ergebnis;
+			}
+			set
+			{
+				if ((this._Ergebnis != value))
+				{
+					this.OnErgebnisChanging(value);
+					this.SendPropertyChanging();
+					this._Ergebnis = value;
+					this.SendPropertyChanged("Ergebnis");
+					this.OnErgebnisChanged();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Holds at most 2000 characters. The setter does not check the length.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Maengel", DbType="NVarChar(2000)")]
+		public string Maengel
+		{
+			get
+			{
+				return this._Maengel;
+			}
+			set
+			{
+				if ((this._Maengel != value))
+				{
+					this.OnMaengelChanging(value);
+					this.SendPropertyChanging();
+					this._Maengel = value;
+					this.SendPropertyChanged("Maengel");
+					this.OnMaengelChanged();
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Null is stored as NULL in the nullable Date column. Any time part of a set value is
+		/// lost.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Nachspezialisierung", DbType="Date")]
+		public System.Nullable<System.DateTime> Nachspezialisierung
+		{
+			get
+			{
+				return this._Nachspezialisierung;
+			}
+			set
+			{
+				if ((this._Nachspezialisierung != value))
+				{
+					this.OnNachspezialisierungChanging(value);
+					this.SendPropertyChanging();
+					this._Nachspezialisierung = value;
+					this.SendPropertyChanged("Nachspezialisierung");
+					this.OnNachspezialisierungChanged();
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Kommission", DbType="NVarChar(200)")]
+		public string Kommission
+		{
+			get
+			{
+				return this._Kommission;
+			}
+			set
+			{
+				if ((this._Kommission != value))
+				{
+					this.OnKommissionChanging(value);
+					this.SendPropertyChanging();
+					this._Kommission = value;
+					this.SendPropertyChanged("Kommission");
+					this.OnKommissionChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MitgliedsNr", DbType="NVarChar(50)")]
+		public string MitgliedsNr
+		{
+			get
+			{
+				return this._MitgliedsNr;
+			}
+			set
+			{
+				if ((this._MitgliedsNr != value))
+				{
+					this.OnMitgliedsNrChanging(value);
+					this.SendPropertyChanging();
+					this._MitgliedsNr = value;
+					this.SendPropertyChanged("MitgliedsNr");
+					this.OnMitgliedsNrChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Spezialisierungen_SpezialisierungPunkte", Storage="_SpezialisierungPunkte", ThisKey="SpezialisierungID", OtherKey="SpezialisierungID")]
+		public EntitySet<SpezialisierungPunkte> SpezialisierungPunkte
+		{
+			get
+			{
+				return this._SpezialisierungPunkte;
+			}
+			set
+			{
+				// Assign replaces the whole contents. Each item added or removed passes through
+				// the attach or detach callback below.
+				this._SpezialisierungPunkte.Assign(value);
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Spezialisierungen_SpezialisierungEmpfehlung", Storage="_SpezialisierungEmpfehlung", ThisKey="SpezialisierungID", OtherKey="SpezialisierungID")]
+		public EntitySet<SpezialisierungEmpfehlung> SpezialisierungEmpfehlung
+		{
+			get
+			{
+				return this._SpezialisierungEmpfehlung;
+			}
+			set
+			{
+				this._SpezialisierungEmpfehlung.Assign(value);
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Spezialisierungen_SpezialisierungZuordnung", Storage="_SpezialisierungZuordnung", ThisKey="SpezialisierungID", OtherKey="SpezialisierungID")]
+		public EntitySet<SpezialisierungZuordnung> SpezialisierungZuordnung
+		{
+			get
+			{
+				return this._SpezialisierungZuordnung;
+			}
+			set
+			{
+				this._SpezialisierungZuordnung.Assign(value);
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Benutzer_Spezialisierungen", Storage="_Benutzer", ThisKey="UserID", OtherKey="UserID", IsForeignKey=true)]
+		public Benutzer Benutzer
+		{
+			get
+			{
+				return this._Benutzer.Entity;
+			}
+			set
+			{
+				Benutzer previousValue = this._Benutzer.Entity;
+				// The second test lets even a first assignment of null, or of the value already
+				// held, go through. That marks the reference as assigned and resets the key to
+				// match it.
+				if (((previousValue != value) 
+							|| (this._Benutzer.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						// The own reference is cleared before Remove. The detach callback on the
+						// old user sets this property back to null, finds nothing left to change,
+						// and does not recurse.
+						this._Benutzer.Entity = null;
+						previousValue.Spezialisierungen.Remove(this);
+					}
+					// This is stored before Add. The attach callback on the new user assigns this
+					// entity back to the property, sees the same value and returns without
+					// looping.
+					this._Benutzer.Entity = value;
+					if ((value != null))
+					{
+						value.Spezialisierungen.Add(this);
+						// This writes the field rather than going through UserID, whose setter
+						// would throw now that the reference is assigned. OnUserIDChanging and
+						// OnUserIDChanged therefore do not run on this path.
+						this._UserID = value.UserID;
+					}
+					else
+					{
+						// With no user, the NOT NULL key column is submitted as Guid.Empty.
+						this._UserID = default(System.Guid);
+					}
+					this.SendPropertyChanged("Benutzer");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Mitglieder_Spezialisierungen", Storage="_Mitglieder", ThisKey="Mitgl_ID", OtherKey="Mitgl_ID", IsForeignKey=true)]
+		public Mitglieder Mitglieder
+		{
+			get
+			{
+				return this._Mitglieder.Entity;
+			}
+			set
+			{
+				Mitglieder previousValue = this._Mitglieder.Entity;
+				if (((previousValue != value) 
+							|| (this._Mitglieder.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._Mitglieder.Entity = null;
+						previousValue.Spezialisierungen.Remove(this);
+					}
+					this._Mitglieder.Entity = value;
+					if ((value != null))
+					{
+						value.Spezialisierungen.Add(this);
+						this._Mitgl_ID = value.Mitgl_ID;
+					}
+					else
+					{
+						// With no member, the key falls back to 0.
+						this._Mitgl_ID = default(int);
+					}
+					this.SendPropertyChanged("Mitglieder");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Spezialangebot_Spezialisierungen", Storage="_Spezialangebot", ThisKey="AngebotID", OtherKey="Angebot_ID", IsForeignKey=true)]
+		public Spezialangebot Spezialangebot
+		{
+			get
+			{
+				return this._Spezialangebot.Entity;
+			}
+			set
+			{
+				Spezialangebot previousValue = this._Spezialangebot.Entity;
+				if (((previousValue != value) 
+							|| (this._Spezialangebot.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._Spezialangebot.Entity = null;
+						previousValue.Spezialisierungen.Remove(this);
+					}
+					this._Spezialangebot.Entity = value;
+					if ((value != null))
+					{
+						value.Spezialisierungen.Add(this);
+						// The offer's key is Angebot_ID on the other side, copied into AngebotID.
+						// Both are a single byte, 0 to 255.
+						this._AngebotID = value.Angebot_ID;
+					}
+					else
+					{
+						// With no offer, the key falls back to 0.
+						this._AngebotID = default(byte);
+					}
+					this.SendPropertyChanged("Spezialangebot");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Fragebogen_Spezialisierungen", Storage="_Fragebogen", ThisKey="FragebogenID", OtherKey="FragebogenID", IsForeignKey=true)]
+		public Fragebogen Fragebogen
+		{
+			get
+			{
+				return this._Fragebogen.Entity;
+			}
+			set
+			{
+				Fragebogen previousValue = this._Fragebogen.Entity;
+				if (((previousValue != value) 
+							|| (this._Fragebogen.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._Fragebogen.Entity = null;
+						previousValue.Spezialisierungen.Remove(this);
+					}
+					this._Fragebogen.Entity = value;
+					if ((value != null))
+					{
+						value.Spezialisierungen.Add(this);
+						this._FragebogenID = value.FragebogenID;
+					}
+					else
+					{
+						this._FragebogenID = default(System.Guid);
+					}
+					this.SendPropertyChanged("Fragebogen");
+				}
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+		
+		private void attach_SpezialisierungPunkte(SpezialisierungPunkte entity)
+		{
+			this.SendPropertyChanging();
+			// Points the added entity back at this inspection. The changing event first lets the
+			// tracker snapshot this entity.
+			entity.Spezialisierungen = this;
+		}
+		
+		private void detach_SpezialisierungPunkte(SpezialisierungPunkte entity)
+		{
+			this.SendPropertyChanging();
+			// Clears the removed entity's back reference to this inspection.
+			entity.Spezialisierungen = null;
+		}
+
+		private void attach_SpezialisierungEmpfehlung(SpezialisierungEmpfehlung entity)
+		{
+			this.SendPropertyChanging();
+			entity.Spezialisierungen = this;
+		}
+
+		private void detach_SpezialisierungEmpfehlung(SpezialisierungEmpfehlung entity)
+		{
+			this.SendPropertyChanging();
+			entity.Spezialisierungen = null;
+		}
+
+		private void attach_SpezialisierungZuordnung(SpezialisierungZuordnung entity)
+		{
+			this.SendPropertyChanging();
+			entity.Spezialisierungen = this;
+		}
+
+		private void detach_SpezialisierungZuordnung(SpezialisierungZuordnung entity)
+		{
+			this.SendPropertyChanging();
+			entity.Spezialisierungen = null;
+		}
+	}
+}
