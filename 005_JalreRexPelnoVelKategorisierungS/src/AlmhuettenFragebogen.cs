@@ -16,7 +16,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 
             // If the questionnaire is not found, the id stays Guid.Empty and textModel stays null,
             // so every query then returns no questions.
-            Fragebogen fb = srv.ReadFragebogen( (int)FragebogenId.Zertifizierung_Almhütte );
+            Fragebogen fb = srv.ReadFragebogen( (int)FragebogenSystem.AlmhuettenFragebogen );
             if(fb != null)
             {
                 fragebogen = fb.FragebogenID;
@@ -34,7 +34,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 
         public UebersichtModelIF GetKategorisierungFragebogen()
         {
-            UebersichtModel ret = new UebersichtModel( (int)FragebogenId.Zertifizierung_Almhütte );
+            UebersichtModel ret = new UebersichtModel( (int)FragebogenSystem.AlmhuettenFragebogen );
             ret.Kategorisierung = new KategorisierungenModel();
             ret.Fragen = new List<FrageModel>();
             // NoValue(false) counts one unanswered mandatory question, so both partial results
@@ -52,7 +52,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
             List<Fragen> kat = GetKategorisierungFragen();
             foreach(Fragen frage in kat)
             {
-                f = new FrageModel( (int)FragebogenId.Zertifizierung_Almhütte, FB, frage, true, false );
+                f = new FrageModel( (int)FragebogenSystem.AlmhuettenFragebogen, FB, frage, true, false );
                 ret.Fragen.Add( f );
             }
 

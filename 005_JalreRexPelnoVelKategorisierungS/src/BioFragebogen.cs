@@ -54,9 +54,9 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 
         public UebersichtModelIF GetKategorisierungFragebogen()
         {
-            Kategorisierung.Models.KriterienModel m = new Kategorisierung.Models.KriterienModel(1001);
+            KriterienModel m = new KriterienModel(1001);
 
-            m.Spezialisierung = new Kategorisierung.Models.SpezialisierungenModel();
+            m.Spezialisierung = new SpezialisierungenModel();
 
             m.Fragen = new List<FrageModel>();
 

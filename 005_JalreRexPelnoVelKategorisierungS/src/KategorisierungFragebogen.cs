@@ -93,9 +93,9 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
             model.Fragen = new List<FrageModel>();
             // The two group results start with no value and a maximum of zero. Without this,
             // repeated sums would start from whatever the model constructor left behind.
-            model.Ergebnis13.NoValue();
+            model.Ergebnis13.NoValue(false);
             model.Ergebnis13.PunkteMax = 0;
-            model.Ergebnis47.NoValue();
+            model.Ergebnis47.NoValue(false);
             model.Ergebnis47.PunkteMax = 0;
             model.FBTexte = new List<FragebogenTextModel>();
             model.FBTexte.Add(textModel);

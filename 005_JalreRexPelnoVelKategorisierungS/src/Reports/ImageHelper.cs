@@ -9,7 +9,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service.Reports
 {
     public class ImageHelper
     {
-        public static byte[] GetImageFromFile(string fileName, bool relativePath)
+        public static byte[] GetImageFromFile(string fileName, bool relativePath = true)
         {
             // Format is chosen by file ending only; any other ending returns null without touching
             // the file.
