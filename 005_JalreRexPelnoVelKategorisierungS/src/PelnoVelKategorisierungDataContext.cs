@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.Data.Common;
+using System.Data.SqlClient;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.IO;
@@ -29,13 +32,26 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 		/// Uses the connection string from the application settings.
 		/// </summary>
 		public PelnoVelKategorisierungDataContext()
-			: base(Settings.Default.PelnoVelKategorisierungConnectionString, mappingSource)
+			: base(Verbindung(Settings.Default.PelnoVelKategorisierungConnectionString), mappingSource)
 		{
 		}
 
 		public PelnoVelKategorisierungDataContext(string connection) :
-			base(connection, mappingSource)
+			base(Verbindung(connection), mappingSource)
 		{
+		}
+
+		/// <summary>
+		/// Verbindung über den Provider, den die Konfiguration für diese Verbindungszeichenfolge nennt
+		/// (providerName); ohne Angabe SqlClient.
+		/// </summary>
+		private static System.Data.IDbConnection Verbindung(string connection)
+		{
+			ConnectionStringSettings cs = ConfigurationManager.ConnectionStrings.Cast<ConnectionStringSettings>()
+				.FirstOrDefault(c => c.ConnectionString == connection && !string.IsNullOrEmpty(c.ProviderName));
+			DbConnection con = cs == null ? new SqlConnection() : DbProviderFactories.GetFactory(cs.ProviderName).CreateConnection();
+			con.ConnectionString = connection;
+			return con;
 		}
 
 		public PelnoVelKategorisierungDataContext(System.Data.IDbConnection connection) :

@@ -1292,7 +1292,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                 try
                 {
                     WebDownload wd = new WebDownload();
-                    string response = wd.DownloadString("http://server.example/content/response.xml");
+                    string response = wd.DownloadString(Properties.Settings.Default.ServerResponseURL);
                     XElement xe = XElement.Parse(response);
                     XElement element = xe.Element("Application");
                     if (element.Value.Contains("Kategorisierung"))

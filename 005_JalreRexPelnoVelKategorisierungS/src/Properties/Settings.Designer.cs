@@ -23,5 +23,14 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service.Properties {
                 return ((string)(this["PelnoVelKategorisierungConnectionString"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://server.example/content/response.xml")]
+        public string ServerResponseURL {
+            get {
+                return ((string)(this["ServerResponseURL"]));
+            }
+        }
     }
 }
