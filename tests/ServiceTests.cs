@@ -18,10 +18,10 @@ namespace JalreRex.PelnoVel.Tests
     {
         public const string EMail = "pruefer@example.org";
         public const string Passwort = "geheim";
-        public static readonly Guid UserID = new Guid("11111111-0000-0000-0000-000000000001");
-        public static readonly Guid Bauernhof = new Guid("bbbbbbbb-0000-0000-0000-000000000001");
+        public static readonly Guid UserID = new Guid("bf225eae-4464-4ad4-ae97-3aa28f46df65");
+        public static readonly Guid Bauernhof = new Guid("332ef41b-3866-458d-a80e-f68b22775401");
         public static readonly Guid Huette = new Guid("bbbbbbbb-0000-0000-0000-000000000002");
-        public static readonly Guid Kinder = new Guid("cccccccc-0000-0000-0000-000000000001");
+        public static readonly Guid Kinder = new Guid("49ea8fcc-e946-452f-95a4-13c0b75abc6b");
 
         public ServiceTests()
         {

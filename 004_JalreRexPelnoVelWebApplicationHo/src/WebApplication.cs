@@ -84,7 +84,9 @@ namespace JalreRex.PelnoVel.WebApplication.HostASP
 
         public bool Close()
         {
-            // This releases only the reference held here and always reports success.
+            // Stops serving and releases the host; always reports success.
+            if (host != null)
+                host.Close();
             host = null;
             return true;
         }

@@ -1,7 +1,8 @@
 -- Stand-in data for the central SQL Server: a small sample data set for runs and tests (load after
 -- 005_JalreRexPelnoVelKategorisierungS/Datenbank/Schema.sql). Spezial codes as in Subreport.cs:
 -- 2 = Empfehlungen (Kriterien/Empfehlungen), 5 = Mitgliedsbetrieb (Kriterien/Mitgliedsbetrieb).
--- Login: pruefer@example.org / geheim (gesperrt: gesperrt@example.org / geheim).
+-- Login: pruefer@example.org / geheim (gesperrt: gesperrt@example.org; Beratung ohne Kategorisierung: berater@example.org).
+-- Die IDs des Prüfers, des Bauernhofs und der Spezialisierung sind die der Test-Aktionen der Webapplikation.
 
 INSERT INTO dbo."Bundeslaender" VALUES (1, 'Burgenland'), (2, 'Kärnten'), (3, 'Niederösterreich'), (4, 'Oberösterreich'),
     (5, 'Salzburg'), (6, 'Steiermark'), (7, 'Tirol'), (8, 'Vorarlberg'), (9, 'Wien');
@@ -9,10 +10,11 @@ INSERT INTO dbo."Bundeslaender" VALUES (1, 'Burgenland'), (2, 'Kärnten'), (3, '
 INSERT INTO dbo."Bezirke" VALUES (601, 6, 1, 'Graz-Umgebung', NULL), (602, 6, 2, 'Liezen', NULL), (701, 7, 1, 'Kufstein', NULL);
 
 INSERT INTO dbo."Benutzer" VALUES
-    ('11111111-0000-0000-0000-000000000001', 'pruefer@example.org', 'Petra Prüfer', 'geheim', 6, false, true, true, true, true, false),
-    ('11111111-0000-0000-0000-000000000002', 'gesperrt@example.org', 'Gerda Gesperrt', 'geheim', 6, false, true, true, true, true, true);
+    ('bf225eae-4464-4ad4-ae97-3aa28f46df65', 'pruefer@example.org', 'Petra Prüfer', 'geheim', 6, false, true, true, true, true, false),
+    ('11111111-0000-0000-0000-000000000002', 'gesperrt@example.org', 'Gerda Gesperrt', 'geheim', 6, false, true, true, true, true, true),
+    ('11111111-0000-0000-0000-000000000003', 'berater@example.org', 'Bernd Berater', 'geheim', 6, false, false, true, false, true, false);
 
-INSERT INTO dbo."BenutzerBezirke" VALUES ('11111111-0000-0000-0000-000000000001', 601, true, true, true, true);
+INSERT INTO dbo."BenutzerBezirke" VALUES ('bf225eae-4464-4ad4-ae97-3aa28f46df65', 601, true, true, true, true);
 
 INSERT INTO dbo."Mitglieder" ("Mitgl_ID", "Bundesland", "Bezirk", "Kennziffer", "Hofname", "Vorname1", "FamName", "Strasse", "Plz", "Ort",
     "Betriebsart", "Telefon", "EMail", "Mitgliedsart", "Kernthema", "Kategorie", "Zimmer", "Betten", "FeWo", "FeWoBetten",
@@ -23,7 +25,7 @@ INSERT INTO dbo."Mitglieder" ("Mitgl_ID", "Bundesland", "Bezirk", "Kennziffer", 
 
 INSERT INTO dbo."MitgliederAdressen" VALUES (1002, 1, 'Almweg 5', 'AT', '8943', 'Aigen'), (1002, 2, 'Grimminghütte 1', 'AT', '8943', 'Aigen');
 
-INSERT INTO dbo."HuettenKategorien" VALUES (1, 502, 'Selbstversorgerhütte', 'Selbstversorger', false, 0), (2, 503, 'Hütte mit Bewirtung', 'Bewirtung', false, 0),
+INSERT INTO dbo."HuettenKategorien" VALUES (1, 502, 'Selbstversorgerhütte', 'Selbstversorger', true, 0), (2, 503, 'Hütte mit Bewirtung', 'Bewirtung', true, 0),
     (3, 551, 'Premiumhütte', 'Premium', true, 0);
 INSERT INTO dbo."MitgliederHuettenKategorien" VALUES (1002, 502);
 
@@ -87,19 +89,19 @@ FROM dbo."Fragen" f, generate_series(0, 1) p WHERE f."FragebogenID" IN ('aaaaaaa
 INSERT INTO dbo."Kategorisierungen" ("KategorisierungID", "FragebogenID", "UserID", "Mitgl_ID", "Bundesland", "Bezirk", "Datum", "Kennziffer",
     "Hofname", "Thema", "Kategorie", "Unterkunft", "Kategorisierung", "Status", "Basisvoraussetzung", "BasisBogenID", "Zimmer", "Betten",
     "FeWo", "FeWoBetten", "Almhuetten", "AHBetten", "Vermietung") VALUES
-    ('bbbbbbbb-0000-0000-0000-000000000001', 'aaaaaaaa-0000-0000-0000-000000000001', '11111111-0000-0000-0000-000000000001', 1001, 6, 601,
+    ('332ef41b-3866-458d-a80e-f68b22775401', 'aaaaaaaa-0000-0000-0000-000000000001', 'bf225eae-4464-4ad4-ae97-3aa28f46df65', 1001, 6, 601,
      '2026-05-04', '6-101-001', 'Sonnleitnhof', 'B', '3', 'Z', true, 4, true, 'aaaaaaaa-0000-0000-0000-000000000000', 4, 8, 0, 0, 0, 0, 1),
-    ('bbbbbbbb-0000-0000-0000-000000000002', 'aaaaaaaa-0000-0000-0000-000000000011', '11111111-0000-0000-0000-000000000001', 1002, 6, 602,
+    ('bbbbbbbb-0000-0000-0000-000000000002', 'aaaaaaaa-0000-0000-0000-000000000011', 'bf225eae-4464-4ad4-ae97-3aa28f46df65', 1002, 6, 602,
      '2026-06-10', '6-202-002', 'Hütte am Grimming', 'A', NULL, 'A', true, 4, true, NULL, 0, 0, 0, 0, 1, 6, 2),
-    ('bbbbbbbb-0000-0000-0000-000000000003', 'aaaaaaaa-0000-0000-0000-000000000001', '11111111-0000-0000-0000-000000000001', 1003, 6, 601,
+    ('bbbbbbbb-0000-0000-0000-000000000003', 'aaaaaaaa-0000-0000-0000-000000000001', 'bf225eae-4464-4ad4-ae97-3aa28f46df65', 1003, 6, 601,
      '2026-07-01', '6-101-003', 'Kinderhof Lindner', 'L', NULL, 'F', true, 1, false, 'aaaaaaaa-0000-0000-0000-000000000000', 0, 0, 2, 8, 0, 0, 1);
 UPDATE dbo."Kategorisierungen" SET "HuettenKat502" = true, "PostAdresse" = true, "Seehoehe" = 1420
 WHERE "KategorisierungID" = 'bbbbbbbb-0000-0000-0000-000000000002';
 
-INSERT INTO dbo."KategorisierungPunkte" VALUES ('bbbbbbbb-0000-0000-0000-000000000001', 'f1000000-0000-0000-0000-000000000001', 4, 'Gut beschildert');
+INSERT INTO dbo."KategorisierungPunkte" VALUES ('332ef41b-3866-458d-a80e-f68b22775401', 'f1000000-0000-0000-0000-000000000001', 4, 'Gut beschildert');
 
 -- Spezialisierung Kinderbauernhof (Angebot 5, System 1005)
-INSERT INTO dbo."Spezialisierungen" VALUES ('cccccccc-0000-0000-0000-000000000001', 5, 'aaaaaaaa-0000-0000-0000-000000001005',
-    '11111111-0000-0000-0000-000000000001', 1003, 6, 601, '2026-08-20', '6-101-003', 'Kinderhof Lindner', '4', true, 4, NULL, NULL, NULL, NULL, NULL);
-INSERT INTO dbo."SpezialisierungZuordnung" VALUES ('cccccccc-0000-0000-0000-000000000001', '22222222-0000-0000-0000-000000000001');
-INSERT INTO dbo."SpezialisierungPunkte" VALUES ('cccccccc-0000-0000-0000-000000000001', 'f1005000-0000-0000-0000-000000000001', 1, NULL);
+INSERT INTO dbo."Spezialisierungen" VALUES ('49ea8fcc-e946-452f-95a4-13c0b75abc6b', 5, 'aaaaaaaa-0000-0000-0000-000000001005',
+    'bf225eae-4464-4ad4-ae97-3aa28f46df65', 1003, 6, 601, '2026-08-20', '6-101-003', 'Kinderhof Lindner', '4', true, 4, NULL, NULL, NULL, NULL, NULL);
+INSERT INTO dbo."SpezialisierungZuordnung" VALUES ('49ea8fcc-e946-452f-95a4-13c0b75abc6b', '22222222-0000-0000-0000-000000000001');
+INSERT INTO dbo."SpezialisierungPunkte" VALUES ('49ea8fcc-e946-452f-95a4-13c0b75abc6b', 'f1005000-0000-0000-0000-000000000001', 1, NULL);

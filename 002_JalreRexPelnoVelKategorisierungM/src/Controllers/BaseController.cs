@@ -18,6 +18,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
 
         protected override void OnAuthorization(AuthorizationContext filterContext)
         {
+            vh = new ViewHelper(Request);
             if (!CheckConnectionSSL())
                 return;
 
@@ -35,7 +36,8 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
 
         protected override void OnActionExecuting(ActionExecutingContext filterContext)
         {
-            vh = new ViewHelper(Request);
+            if (vh == null)
+                vh = new ViewHelper(Request);
             ViewBag.ViewHelper = vh;
             ViewBag.Menu = vh.Home;
 

@@ -133,7 +133,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
             try
             {
                 string fileName = null;
-                FileStreamResult fileStreamResult = new FileStreamResult(new KategorisierungReports(Service).GetKategorisierungReport(KategorisierungID.Value, out fileName), "application/pdf");
+                FileStreamResult fileStreamResult = new FileStreamResult(new KategorisierungReports(Service).GetKategorisierungReport(KategorisierungID.Value, ref fileName), "application/pdf");
 
                 fileStreamResult.FileDownloadName = fileName;
                 return fileStreamResult;
@@ -156,7 +156,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
             try
             {
                 string fileName = null;
-                FileStreamResult fileStreamResult = new FileStreamResult(new KategorisierungReports(Service).GetKategorisierungFragebogen(KategorisierungID.Value, out fileName), "application/pdf");
+                FileStreamResult fileStreamResult = new FileStreamResult(new KategorisierungReports(Service).GetKategorisierungFragebogen(KategorisierungID.Value, ref fileName), "application/pdf");
 
                 fileStreamResult.FileDownloadName = fileName;
                 return fileStreamResult;

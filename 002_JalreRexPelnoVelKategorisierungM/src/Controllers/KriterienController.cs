@@ -364,7 +364,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
                 string Filename = null;
 
 
-                var ReportFile = new KategorisierungReports(Service).GetSpezialisierungReport(SpezialisierungID.Value, out Filename);
+                var ReportFile = new KategorisierungReports(Service).GetSpezialisierungReport(SpezialisierungID.Value, ref Filename);
 
                 FileStreamResult fs = new FileStreamResult(ReportFile, "application/pdf");
 
@@ -406,7 +406,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
                 string Filename = null;
 
 
-                var ReportFile = new KategorisierungReports(Service).GetSpezialisierungReport(SpezialisierungID.Value, out Filename);
+                var ReportFile = new KategorisierungReports(Service).GetSpezialisierungReport(SpezialisierungID.Value, ref Filename);
 
                 FileStreamResult fs = new FileStreamResult(ReportFile, "application/pdf");
 
@@ -435,7 +435,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
                 string Filename = null;
 
 
-                var ReportFile = new KategorisierungReports(Service).GetSpezialisierungFragebogen(SpezialisierungID.Value, out Filename);
+                var ReportFile = new KategorisierungReports(Service).GetSpezialisierungFragebogen(SpezialisierungID.Value, ref Filename);
 
                 FileStreamResult fs = new FileStreamResult(ReportFile, "application/pdf");
 
