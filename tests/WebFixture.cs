@@ -14,6 +14,11 @@ namespace JalreRex.PelnoVel.Tests
     /// Die Webapplikation wie im Client: HostASP-Plug-in über WebApplicationManager auf www/, die
     /// Beispieldaten des Prüfers vorher über den Service offline gestellt, danach wieder online.
     /// </summary>
+    [Xunit.CollectionDefinition("Web")]
+    public class WebCollection : Xunit.ICollectionFixture<WebFixture>
+    {
+    }
+
     public class WebFixture : IDisposable
     {
         public IWebApplication Web { get; private set; }
@@ -72,6 +77,21 @@ namespace JalreRex.PelnoVel.Tests
         public Browser Browser()
         {
             return new Browser(Web.BaseURL);
+        }
+
+        /// <summary>
+        /// Browser, der wie der Client Current aufruft (Kategorisierung bzw. Spezialisierung).
+        /// </summary>
+        public Browser Angemeldet(string controller, string id)
+        {
+            Browser b = Browser();
+            b.Get(string.Format("{0}/Current?{0}ID={1}&UserID={2}", controller, id, ServiceTests.UserID));
+            return b;
+        }
+
+        public string Datei(string name)
+        {
+            return File.ReadAllText(Path.Combine(Service.WorkPath, name));
         }
     }
 

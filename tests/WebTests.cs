@@ -11,7 +11,8 @@ namespace JalreRex.PelnoVel.Tests
     /// <summary>
     /// Start und erste Seiten der Webapplikation über HostASP auf localhost.
     /// </summary>
-    public class WebTests : IClassFixture<WebFixture>
+    [Collection("Web")]
+    public class WebTests
     {
         public const string Bauernhof = "332ef41b-3866-458d-a80e-f68b22775401";
         public const string Huette = "bbbbbbbb-0000-0000-0000-000000000002";
@@ -24,24 +25,17 @@ namespace JalreRex.PelnoVel.Tests
             this.web = web;
         }
 
-        public static Browser Kategorisierung(WebFixture web, string id)
-        {
-            Browser b = web.Browser();
-            b.Get("Kategorisierung/Current?KategorisierungID=" + id + "&UserID=" + User);
-            return b;
-        }
-
         [Fact]
         public void Current_MeldetAnUndZeigtEdit()
         {
-            Browser b = Kategorisierung(web, Bauernhof);
+            Browser b = web.Angemeldet("Kategorisierung", Bauernhof);
             Assert.Equal("/Kategorisierung/Edit", b.Adresse.AbsolutePath);
             Assert.Contains("Petra Pr&#252;fer", b.Text);
             Assert.Contains("value=\"Sonnleitnhof\"", b.Text);
             Assert.Contains("<option selected=\"selected\" value=\"Z\">Zimmer</option>", b.Text);
             Assert.DoesNotContain("HuettenKat502", b.Text);
 
-            b = Kategorisierung(web, Huette);
+            b = web.Angemeldet("Kategorisierung", Huette);
             Assert.Contains("<input checked=\"checked\" id=\"HuettenKat502\"", b.Text);
             Assert.Contains("Selbstversorgerh&#252;tte", b.Text);
             Assert.Contains("value=\"Grimminghütte 1\"", b.Text);
@@ -50,7 +44,7 @@ namespace JalreRex.PelnoVel.Tests
         [Fact]
         public void Edit_PostSpeichertOffline()
         {
-            Browser b = Kategorisierung(web, Bauernhof);
+            Browser b = web.Angemeldet("Kategorisierung", Bauernhof);
             NameValueCollection form = new NameValueCollection {
                 { "KategorisierungID", Bauernhof }, { "Mitgl_ID", "1001" }, { "Datum", "05/04/2026" }, { "Hofname", "Sonnleitnhof neu" },
                 { "Thema", "L" }, { "Unterkunft", "F" }, { "Zimmer", "5" }, { "Betten", "10" }, { "FeWo", "1" }, { "FeWoBetten", "4" },
@@ -60,7 +54,7 @@ namespace JalreRex.PelnoVel.Tests
 
             Assert.Equal("/Kategorisierung/Edit", b.Adresse.AbsolutePath);
             Assert.Contains("value=\"Sonnleitnhof neu\"", b.Text);
-            string xml = File.ReadAllText(Path.Combine(web.Service.WorkPath, "Kategorisierungen" + User + ".xml"));
+            string xml = web.Datei("Kategorisierungen" + User + ".xml");
             Assert.Contains("<Maengel>Dachrinne</Maengel>", xml);
             Assert.Contains("<FeWoBetten>4</FeWoBetten>", xml);
         }

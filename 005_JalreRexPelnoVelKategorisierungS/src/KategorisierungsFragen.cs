@@ -555,8 +555,9 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 				kat.FHBetten = Kategorisierung.FHBetten;
 				kat.Almhuetten = Kategorisierung.Almhuetten;
 				kat.AHBetten = Kategorisierung.AHBetten;
-				// Only this path stores Basisvoraussetzung. ProcessResponse leaves it untouched.
+				// Only this path stores Basisvoraussetzung and Status. ProcessResponse leaves them untouched.
 				kat.Basisvoraussetzung = Kategorisierung.Basisvoraussetzung;
+				kat.Status = Kategorisierung.Status;
 				srv.WriteKategorisierungen(katLst);
 				this.kat = kat;
 				return true;

@@ -105,53 +105,51 @@ namespace Microsoft.Reporting.WebForms
                 if (rows == null || ds.Value is string)
                     rows = new object[] { ds.Value };
                 foreach (object row in rows)
-                    zeilen.Add(Zeile(row));
+                    zeilen.AddRange(Zeilen(row));
             }
             return PdfSchreiben(zeilen);
         }
 
-        private static string Zeile(object row)
+        // One row as "Name=Value" parts (public, simple properties), packed into lines of about 100 characters.
+        private static IEnumerable<string> Zeilen(object row)
         {
-            if (row == null)
-                return "-";
-            if (row.GetType().IsPrimitive || row is string || row is Guid || row is DateTime)
-                return Convert.ToString(row, CultureInfo.InvariantCulture);
             List<string> werte = new List<string>();
-            foreach (var p in row.GetType().GetProperties())
+            if (row == null || row.GetType().IsPrimitive || row is string || row is Guid || row is DateTime)
+                werte.Add(row == null ? "-" : Convert.ToString(row, CultureInfo.InvariantCulture));
+            else
+                foreach (var p in row.GetType().GetProperties())
+                {
+                    if (p.GetIndexParameters().Length > 0)
+                        continue;
+                    object v;
+                    try { v = p.GetValue(row, null); }
+                    catch { continue; }
+                    if (v == null || (v.GetType().IsClass && !(v is string)))
+                        continue;
+                    werte.Add(p.Name + "=" + Convert.ToString(v, CultureInfo.InvariantCulture).Replace("\r", " ").Replace("\n", " "));
+                }
+            StringBuilder zeile = new StringBuilder();
+            foreach (string w in werte)
             {
-                if (p.GetIndexParameters().Length > 0)
-                    continue;
-                object v;
-                try { v = p.GetValue(row, null); }
-                catch { continue; }
-                if (v == null || v is byte[] || (v is IEnumerable && !(v is string)))
-                    continue;
-                if (v.GetType().IsClass && !(v is string))
-                    continue;
-                werte.Add(p.Name + "=" + Convert.ToString(v, CultureInfo.InvariantCulture));
+                if (zeile.Length > 0 && zeile.Length + w.Length > 100)
+                {
+                    yield return zeile.ToString();
+                    zeile.Clear();
+                }
+                zeile.Append(zeile.Length > 0 ? "; " : "").Append(w);
             }
-            return string.Join("; ", werte);
+            yield return zeile.ToString();
         }
 
-        // Minimal PDF 1.4: Helvetica, WinAnsi, long lines wrapped, 60 lines per page.
+        // Minimal PDF 1.4: Helvetica, WinAnsi, 60 lines per page.
         private static byte[] PdfSchreiben(List<string> zeilen)
         {
-            List<string> umbrochen = new List<string>();
-            foreach (string z in zeilen)
-            {
-                string rest = z.Replace("\r", " ").Replace("\n", " ");
-                do
-                {
-                    umbrochen.Add(rest.Length > 110 ? rest.Substring(0, 110) : rest);
-                    rest = rest.Length > 110 ? rest.Substring(110) : "";
-                } while (rest.Length > 0);
-            }
             List<string> seiten = new List<string>();
-            for (int i = 0; i < umbrochen.Count || i == 0; i += 60)
+            for (int i = 0; i < zeilen.Count || i == 0; i += 60)
             {
                 StringBuilder s = new StringBuilder("BT /F1 9 Tf 36 806 Td 12 TL\n");
-                for (int j = i; j < Math.Min(i + 60, umbrochen.Count); j++)
-                    s.Append("(").Append(umbrochen[j].Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)")).Append(") Tj T*\n");
+                for (int j = i; j < Math.Min(i + 60, zeilen.Count); j++)
+                    s.Append("(").Append(zeilen[j].Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)")).Append(") Tj T*\n");
                 seiten.Add(s.Append("ET").ToString());
             }
 
