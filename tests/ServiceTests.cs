@@ -21,7 +21,8 @@ namespace JalreRex.PelnoVel.Tests
         public static readonly Guid UserID = new Guid("bf225eae-4464-4ad4-ae97-3aa28f46df65");
         public static readonly Guid Bauernhof = new Guid("332ef41b-3866-458d-a80e-f68b22775401");
         public static readonly Guid Huette = new Guid("bbbbbbbb-0000-0000-0000-000000000002");
-        public static readonly Guid Kinder = new Guid("49ea8fcc-e946-452f-95a4-13c0b75abc6b");
+        public static readonly Guid Vital = new Guid("49ea8fcc-e946-452f-95a4-13c0b75abc6b");
+        public static readonly Guid Bio = new Guid("cccccccc-0000-0000-0000-000000000002");
 
         public ServiceTests()
         {
@@ -87,10 +88,10 @@ namespace JalreRex.PelnoVel.Tests
         {
             Service srv = Angemeldet();
             Assert.Equal(new[] { "6-101-001", "6-202-002", "6-101-003" }, srv.GetKategorisierungen().Select(k => k.Kennziffer));
-            Assert.Equal(Kinder, srv.GetSpezialisierungen().Single().SpezialisierungID);
+            Assert.Equal(new[] { Vital, Bio }, srv.GetSpezialisierungen().Select(s => s.SpezialisierungID));
 
             KategorisierungenModel km = srv.GetKategorisierungen().First(k => k.KategorisierungID == Bauernhof);
-            SpezialisierungenModel sm = srv.GetSpezialisierungen().Single();
+            SpezialisierungenModel sm = srv.GetSpezialisierungen().First(s => s.SpezialisierungID == Vital);
             srv.CloseDC();
             Assert.True(srv.SetKategorisierungOffline(km));
             srv.CloseDC();
@@ -99,8 +100,8 @@ namespace JalreRex.PelnoVel.Tests
             {
                 Assert.Equal(Bauernhof, srv.GetOfflineKategorisierungen().Single().KategorisierungID);
                 Assert.Equal(2, srv.GetOnlineKategorisierungen().Count);
-                Assert.Equal(Kinder, srv.GetOfflineSpezialisierungen().Single().SpezialisierungID);
-                Assert.Empty(srv.GetOnlineSpezialisierungen());
+                Assert.Equal(Vital, srv.GetOfflineSpezialisierungen().Single().SpezialisierungID);
+                Assert.Equal(Bio, srv.GetOnlineSpezialisierungen().Single().SpezialisierungID);
             }
             finally
             {
@@ -155,30 +156,43 @@ namespace JalreRex.PelnoVel.Tests
         public void Spezialisierung_OfflineUndWiederOnline()
         {
             Service srv = Angemeldet();
-            SpezialisierungenModel sm = srv.GetSpezialisierungen().Single();
+            SpezialisierungenModel sm = srv.GetSpezialisierungen().First(s => s.SpezialisierungID == Vital);
             srv.CloseDC();
             Assert.True(srv.SetSpezialisierungOffline(sm));
             Assert.Contains("Kinderhof Lindner", Datei(srv, "Mitglieder" + UserID + ".xml"));
-            Assert.Contains("22222222-0000-0000-0000-000000000001", Datei(srv, "SpezialisierungZuordnung" + Kinder + ".xml"));
-            Assert.Contains("Schulkinder", Datei(srv, "Zuordnung.xml"));
-            Assert.Contains("Streicheltiere", Datei(srv, "Empfehlungen.xml"));
-            Assert.Contains("Kinderbauernhof", Datei(srv, "Spezialangebot.xml"));
-            Assert.Contains("Mitgliedsnummer des Betriebs", Datei(srv, "Fragenaaaaaaaa-0000-0000-0000-000000001005.xml"));
-            Assert.Contains("f1005000-0000-0000-0000-000000000001", Datei(srv, "SpezialisierungPunkte" + Kinder + ".xml"));
-            Assert.True(File.Exists(Path.Combine(srv.WorkPath, "SpezialisierungEmpfehlung" + Kinder + ".xml")));
+            Assert.Contains("22222222-0000-0000-0000-000000000001", Datei(srv, "SpezialisierungZuordnung" + Vital + ".xml"));
+            Assert.Contains("Gesundheit", Datei(srv, "Zuordnung.xml"));
+            Assert.Contains("Kräuter", Datei(srv, "Empfehlungen.xml"));
+            Assert.Contains("Vitalhof", Datei(srv, "Spezialangebot.xml"));
+            Assert.Contains("Mitgliedsnummer des Betriebs", Datei(srv, "Fragenaaaaaaaa-0000-0000-0000-000000001010.xml"));
+            Assert.Contains("f1010000-0000-0000-0000-000000000001", Datei(srv, "SpezialisierungPunkte" + Vital + ".xml"));
+            Assert.True(File.Exists(Path.Combine(srv.WorkPath, "SpezialisierungEmpfehlung" + Vital + ".xml")));
 
             Guid zuordnung = new Guid("22222222-0000-0000-0000-000000000002");
             Guid empfehlung = new Guid("33333333-0000-0000-0000-000000000002");
-            srv.WriteSpezialisierungZuordnung(new[] { new SpezialisierungZuordnung { SpezialisierungID = Kinder, ZuordnungID = zuordnung } }.ToList(), Kinder);
-            srv.WriteSpezialisierungEmpfehlung(new[] { new SpezialisierungEmpfehlung { SpezialisierungID = Kinder, EmpfehlungID = empfehlung } }.ToList(), Kinder);
+            srv.WriteSpezialisierungZuordnung(new[] { new SpezialisierungZuordnung { SpezialisierungID = Vital, ZuordnungID = zuordnung } }.ToList(), Vital);
+            srv.WriteSpezialisierungEmpfehlung(new[] { new SpezialisierungEmpfehlung { SpezialisierungID = Vital, EmpfehlungID = empfehlung } }.ToList(), Vital);
 
             srv.CloseDC();
 
-            Assert.True(srv.SetSpezialisierungOnline(srv.GetOfflineSpezialisierungen().Single()));
+            // Bio: die Mitgliedsnummer wird mit übertragen
+            SpezialisierungenModel bio = srv.GetOnlineSpezialisierungen().Single();
+            srv.CloseDC();
+            Assert.True(srv.SetSpezialisierungOffline(bio));
+            var spez = srv.ReadSpezialisierungen();
+            spez.Single(q => q.SpezialisierungID == Bio).MitgliedsNr = "BIO-4711";
+            srv.WriteSpezialisierungen(spez);
+
+            foreach (SpezialisierungenModel offline in srv.GetOfflineSpezialisierungen())
+            {
+                srv.CloseDC();
+                Assert.True(srv.SetSpezialisierungOnline(offline));
+            }
             Assert.Empty(srv.GetOfflineSpezialisierungen());
-            Assert.Equal(4, Convert.ToInt32(Datenbank("SELECT \"Status\" FROM dbo.\"Spezialisierungen\" WHERE \"SpezialisierungID\" = @p0", Kinder)));
-            Assert.Equal(1L, Datenbank("SELECT count(*) FROM dbo.\"SpezialisierungZuordnung\" WHERE \"SpezialisierungID\" = @p0 AND \"ZuordnungID\" = @p1", Kinder, zuordnung));
-            Assert.Equal(1L, Datenbank("SELECT count(*) FROM dbo.\"SpezialisierungEmpfehlung\" WHERE \"SpezialisierungID\" = @p0 AND \"EmpfehlungID\" = @p1", Kinder, empfehlung));
+            Assert.Equal("BIO-4711", Datenbank("SELECT \"MitgliedsNr\" FROM dbo.\"Spezialisierungen\" WHERE \"SpezialisierungID\" = @p0", Bio));
+            Assert.Equal(4, Convert.ToInt32(Datenbank("SELECT \"Status\" FROM dbo.\"Spezialisierungen\" WHERE \"SpezialisierungID\" = @p0", Vital)));
+            Assert.Equal(1L, Datenbank("SELECT count(*) FROM dbo.\"SpezialisierungZuordnung\" WHERE \"SpezialisierungID\" = @p0 AND \"ZuordnungID\" = @p1", Vital, zuordnung));
+            Assert.Equal(1L, Datenbank("SELECT count(*) FROM dbo.\"SpezialisierungEmpfehlung\" WHERE \"SpezialisierungID\" = @p0 AND \"EmpfehlungID\" = @p1", Vital, empfehlung));
         }
 
         [Fact]

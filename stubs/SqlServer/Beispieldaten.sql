@@ -31,33 +31,34 @@ INSERT INTO dbo."MitgliederHuettenKategorien" VALUES (1002, 502);
 
 INSERT INTO dbo."Spezialangebot" VALUES (1, 'Biobauernhof', 'Bio', 1001, true, true, false), (5, 'Kinderbauernhof', 'Kinder', 1005, true, true, false),
     (6, 'Reiterhof', 'Reiter', 1006, true, true, false), (10, 'Vitalhof', 'Vital', 1010, true, true, false);
-INSERT INTO dbo."MitgliederSpezialangebot" VALUES (1003, 5);
+INSERT INTO dbo."MitgliederSpezialangebot" VALUES (1003, 10), (1001, 1);
 
-INSERT INTO dbo."Zuordnung" VALUES ('22222222-0000-0000-0000-000000000001', 5, 1, 'Kleinkinder (0-3 Jahre)'),
-    ('22222222-0000-0000-0000-000000000002', 5, 2, 'Schulkinder (6-12 Jahre)');
-INSERT INTO dbo."Empfehlungen" VALUES ('33333333-0000-0000-0000-000000000001', 5, 1, 'Spielplatz mit Fallschutz ausstatten', 'Spielplatz'),
-    ('33333333-0000-0000-0000-000000000002', 5, 2, 'Tiere zum Streicheln anbieten', 'Streicheltiere');
+INSERT INTO dbo."Zuordnung" VALUES ('22222222-0000-0000-0000-000000000001', 10, 1, 'Wellness'),
+    ('22222222-0000-0000-0000-000000000002', 10, 2, 'Gesundheit');
+INSERT INTO dbo."Empfehlungen" VALUES ('33333333-0000-0000-0000-000000000001', 10, 1, 'Sauna mit Ruheraum einrichten', 'Sauna'),
+    ('33333333-0000-0000-0000-000000000002', 10, 2, 'Kräuterwanderungen anbieten', 'Kräuter');
 
--- Fragebögen: Basis (0), Kategorisierung (1), Almhütten (11), Kinder (1005)
+-- Fragebögen: Basis (0), Kategorisierung (1), Almhütten (11), Vital (1010)
 INSERT INTO dbo."Fragebogen" VALUES
     ('aaaaaaaa-0000-0000-0000-000000000000', 'Basisvoraussetzungen', 1.00, 0, 'Basis', 'Vorspann Basis', 'Nachspann Basis'),
     ('aaaaaaaa-0000-0000-0000-000000000001', 'Kategorisierung', 2.00, 1, 'Kategorisierung 2018', 'Vorspann', 'Nachspann'),
     ('aaaaaaaa-0000-0000-0000-000000000011', 'Zertifizierung Almhütte', 1.00, 11, 'Almhütte', NULL, NULL),
-    ('aaaaaaaa-0000-0000-0000-000000001005', 'Kinderbauernhof', 1.00, 1005, 'Kinder', NULL, NULL);
+    ('aaaaaaaa-0000-0000-0000-000000001010', 'Vitalhof', 1.00, 1010, 'Vital', NULL, NULL),
+    ('aaaaaaaa-0000-0000-0000-000000001001', 'Biobauernhof', 1.00, 1001, 'Bio', NULL, NULL);
 
 INSERT INTO dbo."FrageGruppen" VALUES
     ('aaaaaaaa-0000-0000-0000-000000000000', 1, 'Basisvoraussetzungen'),
     ('aaaaaaaa-0000-0000-0000-000000000001', 1, 'Hof und Umgebung'), ('aaaaaaaa-0000-0000-0000-000000000001', 3, 'Zimmer'),
     ('aaaaaaaa-0000-0000-0000-000000000001', 4, 'Frühstück'), ('aaaaaaaa-0000-0000-0000-000000000001', 5, 'Angebote'),
     ('aaaaaaaa-0000-0000-0000-000000000011', 1, 'Hütte'), ('aaaaaaaa-0000-0000-0000-000000000011', 7, 'Premiumhütte'),
-    ('aaaaaaaa-0000-0000-0000-000000001005', 1, 'Kinderangebot'), ('aaaaaaaa-0000-0000-0000-000000001005', 2, 'Betrieb');
+    ('aaaaaaaa-0000-0000-0000-000000001010', 1, 'Vitalangebot'), ('aaaaaaaa-0000-0000-0000-000000001001', 1, 'Bio'), ('aaaaaaaa-0000-0000-0000-000000001010', 2, 'Betrieb');
 
 INSERT INTO dbo."FrageUntergruppen" VALUES
     ('aaaaaaaa-0000-0000-0000-000000000000', 1, 1, 'Allgemein'),
     ('aaaaaaaa-0000-0000-0000-000000000001', 1, 1, 'Zufahrt'), ('aaaaaaaa-0000-0000-0000-000000000001', 3, 1, 'Ausstattung'),
     ('aaaaaaaa-0000-0000-0000-000000000001', 4, 1, 'Angebot'), ('aaaaaaaa-0000-0000-0000-000000000001', 5, 1, 'Besonderes'),
     ('aaaaaaaa-0000-0000-0000-000000000011', 1, 1, 'Ausstattung'), ('aaaaaaaa-0000-0000-0000-000000000011', 7, 1, 'Premium'),
-    ('aaaaaaaa-0000-0000-0000-000000001005', 1, 1, 'Spielen'), ('aaaaaaaa-0000-0000-0000-000000001005', 2, 1, 'Mitgliedschaft');
+    ('aaaaaaaa-0000-0000-0000-000000001010', 1, 1, 'Wohlfühlen'), ('aaaaaaaa-0000-0000-0000-000000001001', 1, 1, 'Kontrolle'), ('aaaaaaaa-0000-0000-0000-000000001010', 2, 1, 'Mitgliedschaft');
 
 -- Fragen: FrageID, FragebogenID, Nr, Sub1, Sub2, Frage, Kurz, Gewicht, Bauernhof, Landhof, Winzer, Spezialkonzept, Zimmer, Fewo,
 -- Mischbetrieb, Optional, KO_K5, Spezial
@@ -71,11 +72,12 @@ INSERT INTO dbo."Fragen" VALUES
     ('f1000000-0000-0000-0000-000000000005', 'aaaaaaaa-0000-0000-0000-000000000001', 5, 1, 1, 'Angebote für Gäste', 'Angebote', 1, true, true, true, true, true, true, true, false, false, NULL),
     ('f1100000-0000-0000-0000-000000000001', 'aaaaaaaa-0000-0000-0000-000000000011', 1, 1, 1, 'Hütte gepflegt und sauber', 'Pflege', 1, true, true, true, true, true, true, true, false, false, NULL),
     ('f1100000-0000-0000-0000-000000000002', 'aaaaaaaa-0000-0000-0000-000000000011', 7, 1, 1, 'Sauna oder Wellness', 'Sauna', 1, true, true, true, true, true, true, true, false, false, NULL),
-    ('f1005000-0000-0000-0000-000000000001', 'aaaaaaaa-0000-0000-0000-000000001005', 1, 1, 1, 'Spielplatz vorhanden', 'Spielplatz', 1, true, true, true, true, true, true, true, false, false, NULL),
-    ('f1005000-0000-0000-0000-000000000002', 'aaaaaaaa-0000-0000-0000-000000001005', 1, 1, 2, 'Empfehlungen zum Kinderangebot', 'Empfehlungen', 1, true, true, true, true, true, true, true, true, false, 2),
-    ('f1005000-0000-0000-0000-000000000003', 'aaaaaaaa-0000-0000-0000-000000001005', 2, 1, 1, 'Mitgliedsnummer des Betriebs', 'Mitglied', 1, true, true, true, true, true, true, true, true, false, 5);
+    ('f1010000-0000-0000-0000-000000000001', 'aaaaaaaa-0000-0000-0000-000000001010', 1, 1, 1, 'Ruheraum vorhanden', 'Ruheraum', 1, true, true, true, true, true, true, true, false, false, NULL),
+    ('f1010000-0000-0000-0000-000000000002', 'aaaaaaaa-0000-0000-0000-000000001010', 1, 1, 2, 'Empfehlungen zum Vitalangebot', 'Empfehlungen', 1, true, true, true, true, true, true, true, true, false, 2),
+    ('f1010000-0000-0000-0000-000000000003', 'aaaaaaaa-0000-0000-0000-000000001010', 2, 1, 1, 'Mitgliedsnummer des Betriebs', 'Mitglied', 1, true, true, true, true, true, true, true, true, false, 5),
+    ('f1001000-0000-0000-0000-000000000001', 'aaaaaaaa-0000-0000-0000-000000001001', 1, 1, 1, 'Mitgliedsnummer beim Bioverband', 'Bioverband', 1, true, true, true, true, true, true, true, false, false, 5);
 
--- Antwortmöglichkeiten: Basis 1 = erfüllt; Kategorisierung 1-5; Almhütte 0/1; Kinder 0/1
+-- Antwortmöglichkeiten: Basis 1 = erfüllt; Kategorisierung 1-5; Almhütte 0/1; Vital 0/1
 INSERT INTO dbo."FragenBewertung"
 SELECT f."FrageID", p, p, 'Kriterium erfüllt' FROM dbo."Fragen" f, (VALUES (1)) v(p) WHERE f."FragebogenID" = 'aaaaaaaa-0000-0000-0000-000000000000'
 UNION ALL
@@ -83,7 +85,7 @@ SELECT f."FrageID", p, p, (ARRAY['ungenügend', 'genügend', 'gut', 'sehr gut', 
 FROM dbo."Fragen" f, generate_series(1, 5) p WHERE f."FragebogenID" = 'aaaaaaaa-0000-0000-0000-000000000001'
 UNION ALL
 SELECT f."FrageID", p + 1, p, (ARRAY['nicht erfüllt', 'erfüllt'])[p + 1]
-FROM dbo."Fragen" f, generate_series(0, 1) p WHERE f."FragebogenID" IN ('aaaaaaaa-0000-0000-0000-000000000011', 'aaaaaaaa-0000-0000-0000-000000001005');
+FROM dbo."Fragen" f, generate_series(0, 1) p WHERE f."FragebogenID" IN ('aaaaaaaa-0000-0000-0000-000000000011', 'aaaaaaaa-0000-0000-0000-000000001010', 'aaaaaaaa-0000-0000-0000-000000001001');
 
 -- Kategorisierungen: Bauernhof mit Zimmern (System 1), Almhütte (Thema A, System 11), Landurlaub FeWo vor den Basisvoraussetzungen
 INSERT INTO dbo."Kategorisierungen" ("KategorisierungID", "FragebogenID", "UserID", "Mitgl_ID", "Bundesland", "Bezirk", "Datum", "Kennziffer",
@@ -100,8 +102,11 @@ WHERE "KategorisierungID" = 'bbbbbbbb-0000-0000-0000-000000000002';
 
 INSERT INTO dbo."KategorisierungPunkte" VALUES ('332ef41b-3866-458d-a80e-f68b22775401', 'f1000000-0000-0000-0000-000000000001', 4, 'Gut beschildert');
 
--- Spezialisierung Kinderbauernhof (Angebot 5, System 1005)
-INSERT INTO dbo."Spezialisierungen" VALUES ('49ea8fcc-e946-452f-95a4-13c0b75abc6b', 5, 'aaaaaaaa-0000-0000-0000-000000001005',
+-- Spezialisierung Vitalhof (Angebot 10, System 1010)
+INSERT INTO dbo."Spezialisierungen" VALUES ('49ea8fcc-e946-452f-95a4-13c0b75abc6b', 10, 'aaaaaaaa-0000-0000-0000-000000001010',
     'bf225eae-4464-4ad4-ae97-3aa28f46df65', 1003, 6, 601, '2026-08-20', '6-101-003', 'Kinderhof Lindner', '4', true, 4, NULL, NULL, NULL, NULL, NULL);
+-- Spezialisierung Biobauernhof (Angebot 1, System 1001): die Mitgliedsnummer wird beim Onlinestellen übertragen
+INSERT INTO dbo."Spezialisierungen" VALUES ('cccccccc-0000-0000-0000-000000000002', 1, 'aaaaaaaa-0000-0000-0000-000000001001',
+    'bf225eae-4464-4ad4-ae97-3aa28f46df65', 1001, 6, 601, '2026-09-01', '6-101-001', 'Sonnleitnhof', '3', true, 4, NULL, NULL, NULL, NULL, NULL);
 INSERT INTO dbo."SpezialisierungZuordnung" VALUES ('49ea8fcc-e946-452f-95a4-13c0b75abc6b', '22222222-0000-0000-0000-000000000001');
-INSERT INTO dbo."SpezialisierungPunkte" VALUES ('49ea8fcc-e946-452f-95a4-13c0b75abc6b', 'f1005000-0000-0000-0000-000000000001', 1, NULL);
+INSERT INTO dbo."SpezialisierungPunkte" VALUES ('49ea8fcc-e946-452f-95a4-13c0b75abc6b', 'f1010000-0000-0000-0000-000000000001', 1, NULL);

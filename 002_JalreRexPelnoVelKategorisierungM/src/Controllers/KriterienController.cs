@@ -399,6 +399,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
             {
                 return RedirectToAction("Index", "Spezialisierung");
             }
+            Service.User = User;
 
 
             try
