@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace JalreRex.PelnoVel.Client
+{
+    public partial class App : Application
+    {
+    }
+}
