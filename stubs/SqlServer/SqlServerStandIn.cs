@@ -136,8 +136,7 @@ namespace PelnoVel.SqlServerStandIn
                 .Select(a => a.Split('=').Last().Trim()).ToList();
             foreach (string a in argumente)
             {
-                NpgsqlParameter p = sammler.Parameters.First(q => q.ParameterName == a || "@" + q.ParameterName == a);
-                NpgsqlParameter kopie = p.Clone();
+                NpgsqlParameter kopie = Parameter(a).Clone();
                 kopie.Direction = ParameterDirection.Input;
                 cmd.Parameters.Add(kopie);
             }
@@ -146,11 +145,16 @@ namespace PelnoVel.SqlServerStandIn
             return cmd;
         }
 
+        private NpgsqlParameter Parameter(string name)
+        {
+            return sammler.Parameters.FirstOrDefault(q => q.ParameterName == name || "@" + q.ParameterName == name);
+        }
+
         private void RueckgabeSetzen(string name, object wert)
         {
             if (name == null)
                 return;
-            NpgsqlParameter p = sammler.Parameters.FirstOrDefault(q => q.ParameterName == name || "@" + q.ParameterName == name);
+            NpgsqlParameter p = Parameter(name);
             if (p != null)
                 p.Value = wert == null || wert is DBNull ? (object)0 : Convert.ToInt32(wert);
         }
@@ -165,11 +169,7 @@ namespace PelnoVel.SqlServerStandIn
 
         public override int ExecuteNonQuery()
         {
-            string rueckgabe;
-            using (NpgsqlCommand cmd = Uebersetzen(false, out rueckgabe))
-            {
-                RueckgabeSetzen(rueckgabe, cmd.ExecuteScalar());
-            }
+            ExecuteScalar();
             return -1;
         }
 

@@ -36,8 +36,6 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
 
         protected override void OnActionExecuting(ActionExecutingContext filterContext)
         {
-            if (vh == null)
-                vh = new ViewHelper(Request);
             ViewBag.ViewHelper = vh;
             ViewBag.Menu = vh.Home;
 
