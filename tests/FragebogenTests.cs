@@ -18,7 +18,7 @@ namespace JalreRex.PelnoVel.Tests
             this.web = web;
         }
 
-        private static void Antworten(Browser b, string kategorisierung, string frage, string punkte, string art = "1", string optional = "False")
+        internal static void Antworten(Browser b, string kategorisierung, string frage, string punkte, string art = "1", string optional = "False")
         {
             NameValueCollection form = new NameValueCollection { { "KategorisierungID", kategorisierung }, { "FrageID", frage },
                 { "Fragebogenart", art }, { "NextFrage", "" }, { "Optional", optional }, { "Anmerkung", "Anmerkung " + frage } };

@@ -87,8 +87,8 @@ namespace JalreRex.PelnoVel.Tests
         public void Listen_OnlineUndOffline()
         {
             Service srv = Angemeldet();
-            Assert.Equal(new[] { "6-101-001", "6-202-002", "6-101-003" }, srv.GetKategorisierungen().Select(k => k.Kennziffer));
-            Assert.Equal(new[] { Vital, Bio }, srv.GetSpezialisierungen().Select(s => s.SpezialisierungID));
+            Assert.Equal(new[] { "6-101-001", "6-202-002", "6-101-003", "6-101-004" }, srv.GetKategorisierungen().Select(k => k.Kennziffer));
+            Assert.Equal(new[] { "1010", "1001", "1005", "1006" }, srv.GetSpezialisierungen().Select(s => s.FBSystem.ToString()));
 
             KategorisierungenModel km = srv.GetKategorisierungen().First(k => k.KategorisierungID == Bauernhof);
             SpezialisierungenModel sm = srv.GetSpezialisierungen().First(s => s.SpezialisierungID == Vital);
@@ -99,9 +99,9 @@ namespace JalreRex.PelnoVel.Tests
             try
             {
                 Assert.Equal(Bauernhof, srv.GetOfflineKategorisierungen().Single().KategorisierungID);
-                Assert.Equal(2, srv.GetOnlineKategorisierungen().Count);
+                Assert.Equal(3, srv.GetOnlineKategorisierungen().Count);
                 Assert.Equal(Vital, srv.GetOfflineSpezialisierungen().Single().SpezialisierungID);
-                Assert.Equal(Bio, srv.GetOnlineSpezialisierungen().Single().SpezialisierungID);
+                Assert.Equal(Bio, srv.GetOnlineSpezialisierungen().First().SpezialisierungID);
             }
             finally
             {
@@ -176,7 +176,7 @@ namespace JalreRex.PelnoVel.Tests
             srv.CloseDC();
 
             // Bio: die Mitgliedsnummer wird mit übertragen
-            SpezialisierungenModel bio = srv.GetOnlineSpezialisierungen().Single();
+            SpezialisierungenModel bio = srv.GetOnlineSpezialisierungen().First(s => s.SpezialisierungID == Bio);
             srv.CloseDC();
             Assert.True(srv.SetSpezialisierungOffline(bio));
             var spez = srv.ReadSpezialisierungen();

@@ -82,6 +82,7 @@ namespace JalreRex.PelnoVel.Tests
             Assert.Equal("application/pdf", b.ContentType);
             Assert.Contains("[ReportSpezialisierung]", b.Text);
             Assert.Contains("Frage=Ruheraum vorhanden", b.Text);
+            Assert.Contains("<Ergebnis>", web.Datei("Spezialisierungen" + WebTests.User + ".xml"));
 
             Browser ohneSitzung = web.Browser();
             ohneSitzung.Get("Kriterien/ReportMV?SpezialisierungID=" + Vital + "&UserID=" + WebTests.User);
@@ -92,6 +93,53 @@ namespace JalreRex.PelnoVel.Tests
             Assert.Equal("application/pdf", b.ContentType);
             Assert.Contains("filename=Spezialisierung6-101-003.pdf", b.Disposition);
             Assert.Contains("Frage=Mitgliedsnummer des Betriebs", b.Text);
+        }
+
+        private static void Kriterium(Browser b, string spezialisierung, string frage, string punkte)
+        {
+            b.Post("Kriterien/Frage", new NameValueCollection { { "KategorisierungID", spezialisierung }, { "FrageID", frage },
+                { "NextFrage", "" }, { "Optional", "False" }, { "Punkte", punkte }, { "Anmerkung", "" } });
+        }
+
+        [Fact]
+        public void Ergebnisse_UnterkunftKinderReiter()
+        {
+            // außergewöhnliche Unterkunft (System 21): 99, wenn jede Pflichtfrage erfüllt ist, sonst 0
+            const string U = "bbbbbbbb-0000-0000-0000-000000000004", FU = "f0210000-0000-0000-0000-00000000000";
+            Browser b = web.Angemeldet("Kategorisierung", U);
+            FragebogenTests.Antworten(b, U, FU + "1", "1");
+            FragebogenTests.Antworten(b, U, FU + "2", "1");
+            b.Get("Fragebogen/Liste?KategorisierungID=" + U);
+            Assert.Contains("<h3>Ergebnis: 99 (OK)</h3>", b.Text);
+            Assert.Contains("Voraussetzung für außergewöhnliche Unterkunft erfüllt", b.Text);
+            FragebogenTests.Antworten(b, U, FU + "2", "0");
+            Assert.Contains("<h3>Ergebnis: 0 (nicht OK)</h3>", b.Get("Fragebogen/Liste?KategorisierungID=" + U));
+
+            // Kinder (1005): 0 bei offenen Pflichtfragen, 99 wenn alle erfüllt
+            const string K = "cccccccc-0000-0000-0000-000000000005", FK = "f1005000-0000-0000-0000-00000000000";
+            b = web.Angemeldet("Spezialisierung", K);
+            Assert.Contains("2 Fragen, davon 2 nicht beantwortet!", b.Get("Kriterien/Liste?SpezialisierungID=" + K));
+            Kriterium(b, K, FK + "1", "1");
+            Kriterium(b, K, FK + "2", "1");
+            Assert.Contains("<h3>Ergebnis: 99 (OK)</h3>", b.Get("Kriterien/Liste?SpezialisierungID=" + K));
+            Assert.Contains("Ergebnis: Kinder-Spezialisierung erfüllt", b.Text);
+
+            // Reiter (1006): Spezial 3 zu den Empfehlungen (optional, ohne Punkte), Spezial 5 ohne Nummer 0 Punkte -> 1
+            const string R = "cccccccc-0000-0000-0000-000000000006", FR = "f1006000-0000-0000-0000-00000000000";
+            b = web.Angemeldet("Spezialisierung", R);
+            Kriterium(b, R, FR + "1", "1");
+            b.Get("Kriterien/Frage?SpezialisierungID=" + R + "&FrageID=" + FR + "2");
+            Assert.Equal("/Kriterien/Empfehlungen", b.Adresse.AbsolutePath);
+            Assert.Contains("Reitplatz nicht eingez&#228;unt", b.Text);
+            b.Post("Kriterien/Empfehlungen", new NameValueCollection { { "KategorisierungID", R }, { "FrageID", FR + "2" },
+                { "NextFrage", FR + "3" }, { "Optional", "True" }, { "System", "1006" }, { "Anmerkung", "" },
+                { "Empfehlungen[0].Empfehlung.ID", "33333333-0000-0000-0000-000000000006" }, { "Empfehlungen[0].Check", "true" } });
+            Assert.Equal("/Kriterien/Mitgliedsbetrieb", b.Adresse.AbsolutePath);
+            b.Post("Kriterien/Mitgliedsbetrieb", new NameValueCollection { { "KategorisierungID", R }, { "FrageID", FR + "3" },
+                { "NextFrage", "" }, { "Optional", "True" }, { "Spezialisierung.SpezialisierungID", R },
+                { "Spezialisierung.MitgliedsNr", "" }, { "Anmerkung", "" } });
+            Assert.Contains("<h3>Ergebnis: 1 (OK)</h3>", b.Text);
+            Assert.Contains("Ergebnis: Reiter-Spezialisierung nicht erfüllt", b.Text);
         }
     }
 }

@@ -34,6 +34,7 @@ namespace JalreRex.PelnoVel.Tests
             Assert.Contains("value=\"Sonnleitnhof\"", b.Text);
             Assert.Contains("<option selected=\"selected\" value=\"Z\">Zimmer</option>", b.Text);
             Assert.DoesNotContain("HuettenKat502", b.Text);
+            Assert.Contains("8111 Gratwein; Tel.", b.Text);
 
             b = web.Angemeldet("Kategorisierung", Huette);
             Assert.Contains("<input checked=\"checked\" id=\"HuettenKat502\"", b.Text);
@@ -57,6 +58,16 @@ namespace JalreRex.PelnoVel.Tests
             string xml = web.Datei("Kategorisierungen" + User + ".xml");
             Assert.Contains("<Maengel>Dachrinne</Maengel>", xml);
             Assert.Contains("<FeWoBetten>4</FeWoBetten>", xml);
+
+            b = web.Angemeldet("Kategorisierung", Huette);
+            b.Post("Kategorisierung/Edit", new NameValueCollection {
+                { "KategorisierungID", Huette }, { "Mitgl_ID", "1002" }, { "Datum", "06/10/2026" }, { "Hofname", "Hütte am Grimming" },
+                { "Thema", "A" }, { "Unterkunft", "A" }, { "Almhuetten", "1" }, { "AHBetten", "6" }, { "Seehoehe", "1420" }, { "Vermietung", "2" },
+                { "PostAdresse", "true" }, { "paStrasse", "Postweg 9" }, { "paLand", "AT" }, { "paPlz", "8943" }, { "paOrt", "Aigen" },
+                { "HuettenAdresse", "true" }, { "haStrasse", "Grimminghütte 1" }, { "haLand", "AT" }, { "haPlz", "8943" }, { "haOrt", "Aigen" } });
+            Assert.Contains("value=\"Postweg 9\"", b.Text);
+            Assert.Contains("Grimminghütte 1", web.Datei("MitgliederAdressen" + Huette + ".xml"));
+            Assert.Contains("Postweg 9", web.Datei("MitgliederAdressen" + Huette + ".xml"));
         }
 
         [Fact]

@@ -425,11 +425,13 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 					kat.BaeuerlicherBetrieb = KModel.BaeuerlicherBetrieb;
 					kat.PostAdresse = KModel.PostAdresse;
 					kat.HuettenAdresse = KModel.HuettenAdresse;
+					// The addresses are read once, so that both changes are written.
+					List<MitgliederAdressen> adrLst = MitgliederAdressen;
 					// AdressArt 1 is the postal address. An existing one is updated, otherwise one
 					// is added.
 					if (KModel.PostAdresse)
 					{
-						MitgliederAdressen adr = MitgliederAdressen.Where(a => a.Mitgl_ID == KModel.Mitgl_ID && a.AdressArt == 1).FirstOrDefault();
+						MitgliederAdressen adr = adrLst.Where(a => a.Mitgl_ID == KModel.Mitgl_ID && a.AdressArt == 1).FirstOrDefault();
 						if (adr != null)
 						{
 							adr.Land = KModel.paLand;
@@ -448,14 +450,14 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 								Ort = KModel.paOrt,
 								Plz = KModel.paPlz
 							};
-							MitgliederAdressen.Add(adr1);
+							adrLst.Add(adr1);
 						}
-						srv.WriteMitgliederAdressen(MitgliederAdressen, KModel.KategorisierungID);
+						srv.WriteMitgliederAdressen(adrLst, KModel.KategorisierungID);
 					}
 					// AdressArt 2 is the hut address, handled the same way as the postal one.
 					if (KModel.HuettenAdresse)
 					{
-						MitgliederAdressen adr = MitgliederAdressen.Where(a => a.Mitgl_ID == KModel.Mitgl_ID && a.AdressArt == 2).FirstOrDefault();
+						MitgliederAdressen adr = adrLst.Where(a => a.Mitgl_ID == KModel.Mitgl_ID && a.AdressArt == 2).FirstOrDefault();
 						if (adr != null)
 						{
 							adr.Land = KModel.haLand;
@@ -474,9 +476,9 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 								Ort = KModel.haOrt,
 								Plz = KModel.haPlz
 							};
-							MitgliederAdressen.Add(adr1);
+							adrLst.Add(adr1);
 						}
-						srv.WriteMitgliederAdressen(MitgliederAdressen, KModel.KategorisierungID);
+						srv.WriteMitgliederAdressen(adrLst, KModel.KategorisierungID);
 					}
 				}
 				else

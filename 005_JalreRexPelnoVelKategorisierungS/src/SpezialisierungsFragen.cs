@@ -407,6 +407,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                 s.Maengel = Spezialisierung.Maengel;
                 s.Kommission = Spezialisierung.Kommission;
                 s.Nachspezialisierung = Spezialisierung.Nachspezialisierung;
+                s.Ergebnis = Spezialisierung.Ergebnis;
                 srv.WriteSpezialisierungen(ls);
                 return true;
             }
