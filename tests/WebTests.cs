@@ -66,8 +66,9 @@ namespace JalreRex.PelnoVel.Tests
                 { "PostAdresse", "true" }, { "paStrasse", "Postweg 9" }, { "paLand", "AT" }, { "paPlz", "8943" }, { "paOrt", "Aigen" },
                 { "HuettenAdresse", "true" }, { "haStrasse", "Grimminghütte 1" }, { "haLand", "AT" }, { "haPlz", "8943" }, { "haOrt", "Aigen" } });
             Assert.Contains("value=\"Postweg 9\"", b.Text);
-            Assert.Contains("Grimminghütte 1", web.Datei("MitgliederAdressen" + Huette + ".xml"));
-            Assert.Contains("Postweg 9", web.Datei("MitgliederAdressen" + Huette + ".xml"));
+            string adressen = web.Datei("MitgliederAdressen" + Huette + ".xml");
+            Assert.Contains("Grimminghütte 1", adressen);
+            Assert.Contains("Postweg 9", adressen);
         }
 
         [Fact]
