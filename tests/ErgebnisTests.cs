@@ -61,6 +61,12 @@ namespace JalreRex.PelnoVel.Tests
                 new Antwort(2, 1, 1));
             Assert.Equal(1, ungenuegend.Ergebnis13.Punkte);
             Assert.Contains("(KO ungenügend)", ungenuegend.Ergebnis13.Info);
+
+            UebersichtModel zweiKO = new UebersichtModel(FragebogenSystem.KategorisierungsFragebogen);
+            zweiKO.AddErgebnis(1, 1, 10, 5, false, false, "1");
+            zweiKO.AddErgebnis(1, 2, 1, 4, false, true, "2");
+            zweiKO.AddErgebnis(1, 3, 1, 4, false, true, "3");
+            Assert.Contains("(KO kein ausgez. bei 2; 3)", zweiKO.Ergebnis13.Info);
         }
 
         [Fact]
@@ -104,6 +110,35 @@ namespace JalreRex.PelnoVel.Tests
             Assert.False(offen.Ergebnis.OK);
             Assert.Equal(0, offen.Ergebnis.Punkte);
             Assert.Contains("1 aus 2 Kriterien erfüllt<br/>Kriterien für die Kategorisierung nicht erfüllt!", offen.Ergebnis.ErgebnisInfo);
+
+            // ein Kriterium mit 0 Punkten direkt gezählt: nicht erfüllt, auch bei der außergewöhnlichen Unterkunft
+            BasisErgebnis basis = new BasisErgebnis(), basisGesamt = new BasisErgebnis();
+            basis.Add(1, 0, false, false, "1");
+            basisGesamt.Combine(basis, new BasisErgebnis());
+            Assert.Equal(0, basisGesamt.Punkte);
+            FragenErgebnisAU unterkunft = new FragenErgebnisAU(), unterkunftGesamt = new FragenErgebnisAU();
+            unterkunft.Add(1, 0, false, false, "1");
+            unterkunftGesamt.Combine(unterkunft, new FragenErgebnisAU());
+            Assert.Equal(0, unterkunftGesamt.Punkte);
+            Assert.Contains("Voraussetzung für außergewöhnliche Unterkunft nicht erfüllt!", unterkunftGesamt.ErgebnisInfo);
+        }
+
+        [Fact]
+        public void Spezialisierung_ErfuelltWennDiePunkteDieFragenErreichen()
+        {
+            KriterienModel bio = new KriterienModel(FragebogenSystem.BioFragebogen);
+            bio.Ergebnis.Title = "Bio";
+            bio.AddErgebnis(FragebogenSystem.BioFragebogen, 1, 1, 2, false, false, "1.1");
+            Assert.Equal(99, bio.Ergebnis.Punkte);
+            Assert.Equal("Bio: Biospezialisierung erfüllt", bio.Ergebnis.Info);
+        }
+
+        [Fact]
+        public void Platzhalter_MitUndOhneLeerzeichen()
+        {
+            string thema = new OptionenThemaModel("B").Title;
+            FragebogenHelper fbh = new FragebogenHelper("B", "Z");
+            Assert.Equal("Urlaub am " + thema + ", " + thema, fbh.ReplacePlaceholder("Urlaub am [#Thema#], [# Thema #]"));
         }
 
         [Fact]

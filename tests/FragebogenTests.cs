@@ -1,4 +1,6 @@
 using System.Collections.Specialized;
+using System.Linq;
+using JalreRex.PelnoVel.Kategorisierung.Service;
 using Xunit;
 
 namespace JalreRex.PelnoVel.Tests
@@ -98,6 +100,12 @@ namespace JalreRex.PelnoVel.Tests
 
             b.Get("Fragebogen/Frage?KategorisierungID=" + Kinderhof);
             Assert.Contains("Zufahrt und Beschilderung", b.Text);
+
+            // der Basisbericht speichert seine Ergebnisse und behält das Mitglied
+            KategorisierungsFragen kf = new KategorisierungsFragen(web.Service, new System.Guid(Kinderhof));
+            kf.GetBasisFragenReport();
+            Assert.Equal("1", web.Service.ReadKategorisierungen().Single(k => k.KategorisierungID == new System.Guid(Kinderhof)).Ergebnis13);
+            Assert.NotNull(kf.GetMitgliederModel());
         }
 
         [Fact]
@@ -131,6 +139,10 @@ namespace JalreRex.PelnoVel.Tests
             Assert.Equal("application/pdf", b.ContentType);
             Assert.Contains("ReportAH.rdlc", b.Text);
             Assert.Contains("Frage=Sauna oder Wellness", b.Text);
+
+            // die Postanschrift bleibt die des Mitglieds, solange keine eigene eingelesen ist
+            b.Get("Fragebogen/Fragebogen?KategorisierungID=" + WebTests.Huette);
+            Assert.Contains("Postanschrift=Almweg 5, 8943 Aigen", b.Text);
         }
     }
 }

@@ -67,6 +67,16 @@ namespace JalreRex.PelnoVel.Tests
             Assert.Equal(UserID, user.User.UserID);
             Assert.Contains("Petra Prüfer", Datei(online, "Benutzer.xml"));
             Assert.DoesNotContain("<Passwort>geheim<", Datei(online, "Benutzer.xml"));
+            Assert.DoesNotContain(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(Passwort)), Datei(online, "Benutzer.xml"));
+
+            // Rollen und Sichtbarkeit nach den Benutzerdaten, nach dem Abmelden keine
+            Assert.True(user.IsInRole("KategorisiererIn"));
+            Assert.False(user.IsInRole("Admin"));
+            Assert.False(new Service().Login("berater@example.org", Passwort).IsInRole("KategorisiererIn"));
+            Assert.True(user.IsAllowedtoSee(new Kategorisierungen { UserID = UserID, Bundesland = 7 }));
+            Assert.False(user.IsAllowedtoSee(new Kategorisierungen { UserID = Guid.NewGuid(), Bundesland = 6 }));
+            user.Logoff(online);
+            Assert.False(user.IsInRole("MitarbeiterIn"));
 
             Service offline = new Service { IsOffline = true };
             Assert.Equal(UserID, offline.Login(EMail, Passwort).User.UserID);
@@ -118,6 +128,16 @@ namespace JalreRex.PelnoVel.Tests
             Service srv = Angemeldet();
             KategorisierungenModel km = srv.GetKategorisierungen().First(k => k.KategorisierungID == Huette);
 
+            srv.CloseDC();
+
+            // eine vorhandene, nicht lesbare Offline-Datei wird nicht durch eine leere Liste ersetzt
+            string datei = Path.Combine(srv.WorkPath, "Kategorisierungen" + UserID + ".xml");
+            object status = Datenbank("SELECT \"Status\" FROM dbo.\"Kategorisierungen\" WHERE \"KategorisierungID\" = @p0", Huette);
+            File.WriteAllText(datei, "<ArrayOfKategorisierungen>ungesichert");
+            Assert.False(srv.SetKategorisierungOffline(km));
+            Assert.Equal("<ArrayOfKategorisierungen>ungesichert", File.ReadAllText(datei));
+            File.Delete(datei);
+            Datenbank("UPDATE dbo.\"Kategorisierungen\" SET \"Status\" = @p1 WHERE \"KategorisierungID\" = @p0", Huette, status);
             srv.CloseDC();
 
             Assert.True(srv.SetKategorisierungOffline(km));
@@ -179,7 +199,12 @@ namespace JalreRex.PelnoVel.Tests
             SpezialisierungenModel bio = srv.GetOnlineSpezialisierungen().First(s => s.SpezialisierungID == Bio);
             srv.CloseDC();
             Assert.True(srv.SetSpezialisierungOffline(bio));
+            // abschließen speichert den Status
+            byte status = srv.ReadSpezialisierungen().Single(q => q.SpezialisierungID == Bio).Status;
+            Assert.True(new SpezialisierungsFragen(srv, Bio).CloseSpezialisierung());
             var spez = srv.ReadSpezialisierungen();
+            Assert.Equal(StatusBearbeitung.Fertig, spez.Single(q => q.SpezialisierungID == Bio).Status);
+            spez.Single(q => q.SpezialisierungID == Bio).Status = status;
             spez.Single(q => q.SpezialisierungID == Bio).MitgliedsNr = "BIO-4711";
             srv.WriteSpezialisierungen(spez);
 

@@ -25,6 +25,9 @@ namespace JalreRex.PelnoVel.Tests
             Browser b = web.Angemeldet("Spezialisierung", Vital);
             Assert.Equal("/Spezialisierung/Edit", b.Adresse.AbsolutePath);
             Assert.Contains("Urlaub am Vitalbauernhof", b.Text);
+            b.Get("Spezialisierung/Edit");
+            Assert.Equal("/Spezialisierung/Edit", b.Adresse.AbsolutePath);
+            Assert.Contains("Urlaub am Vitalbauernhof", b.Text);
             Assert.Contains("<input checked=\"checked\" id=\"Zuordnungen_0__Check\"", b.Text);
 
             b.Post("Spezialisierung/Edit", new NameValueCollection {
@@ -72,6 +75,9 @@ namespace JalreRex.PelnoVel.Tests
 
             b.Get("Kriterien/Gruppe?SpezialisierungID=" + Vital + "&Grp=2&Sub=1");
             Assert.Equal("/Kriterien/Mitgliedsbetrieb", b.Adresse.AbsolutePath);
+            // Gruppe 1 hat keine Untergruppe 2: die erste Frage der Gruppe 2
+            b.Get("Kriterien/Gruppe?SpezialisierungID=" + Vital + "&Grp=1&Sub=2");
+            Assert.Equal("/Kriterien/Mitgliedsbetrieb", b.Adresse.AbsolutePath);
         }
 
         [Fact]
@@ -87,7 +93,7 @@ namespace JalreRex.PelnoVel.Tests
             Browser ohneSitzung = web.Browser();
             ohneSitzung.Get("Kriterien/ReportMV?SpezialisierungID=" + Vital + "&UserID=" + WebTests.User);
             Assert.Equal("application/pdf", ohneSitzung.ContentType);
-            Assert.Contains("filename=Kategorisierung6-101-003.pdf", ohneSitzung.Disposition);
+            Assert.Contains("filename=Spezialisierung6-101-003.pdf", ohneSitzung.Disposition);
 
             b.Get("Kriterien/Fragebogen?SpezialisierungID=" + Vital);
             Assert.Equal("application/pdf", b.ContentType);

@@ -83,6 +83,15 @@ namespace JalreRex.PelnoVel.Tests
             b.Get("Kategorisierung/Edit?KategorisierungID=" + Bauernhof);
             Assert.Equal("/Authorization/Login", b.Adresse.AbsolutePath);
 
+            // unbekannter Benutzer: zurück zur Startseite
+            string unbekannt = "&UserID=" + Guid.NewGuid();
+            b.Get("Kategorisierung/Current?KategorisierungID=" + Bauernhof + unbekannt);
+            Assert.Equal("/", b.Adresse.AbsolutePath);
+            b.Get("Spezialisierung/Current?SpezialisierungID=" + SpezialisierungTests.Vital + unbekannt);
+            Assert.Equal("/", b.Adresse.AbsolutePath);
+            b.Get("Kriterien/ReportMV?SpezialisierungID=" + SpezialisierungTests.Vital + unbekannt);
+            Assert.Equal("/Spezialisierung", b.Adresse.AbsolutePath);
+
             b.Get("Spezialisierung/Test", false);
             Assert.Equal("/Spezialisierung/Current", b.Adresse.AbsolutePath);
             b.Get("Kategorisierung/Test");

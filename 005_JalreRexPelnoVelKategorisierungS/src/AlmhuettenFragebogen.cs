@@ -89,10 +89,9 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 
         public Fragen GetFrageGruppe( int Gruppe, byte Sub )
         {
-            // Both bounds apply separately: a later group with Sub1 below Sub is skipped, not
-            // taken.
+            // Sub bounds only the group Gruppe itself; later groups start at their first question.
             return (from f in this.Fragen
-                    where f.FragebogenID == fragebogen && f.Nr >= Gruppe && f.Sub1 >= Sub
+                    where f.FragebogenID == fragebogen && (f.Nr > Gruppe || (f.Nr == Gruppe && f.Sub1 >= Sub))
                     orderby f.Nr, f.Sub1, f.Sub2
                     select f).FirstOrDefault();
         }

@@ -137,10 +137,11 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
             if (e13.OK)
             {
                 // Each criterion is expected to score one point, so fewer points than questions
-                // means at least one criterion was not met. Example: 7 points from 9 questions
-                // gives "7 aus 9 Kriterien erfüllt".
+                // means at least one criterion was not met and the combined result fails. Example:
+                // 7 points from 9 questions gives "7 aus 9 Kriterien erfüllt".
                 if (e13.punkte < e13.fragen)
                 {
+                    this.ok = false;
                     this.gesamtInfo = string.Format("{0}: {1} aus {2} Kriterien erfüllt", e13.Title, e13.punkte, e13.fragen);
                     this.gesamtInfo += string.Format("<br/>Kriterien für die Kategorisierung nicht erfüllt!");
                 }

@@ -78,9 +78,8 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
         /// </summary>
         public Fragen GetFrageGruppe(int Gruppe, byte Sub)
         {
-            // Sub1 is compared independently of Nr, so later groups with a smaller Sub1 are
-            // skipped.
-            return Fragen.Where(f => f.FragebogenID == fragebogen && f.Nr >= Gruppe && f.Sub1 >= Sub)
+            // Sub bounds only the group Gruppe itself; later groups start at their first question.
+            return Fragen.Where(f => f.FragebogenID == fragebogen && (f.Nr > Gruppe || (f.Nr == Gruppe && f.Sub1 >= Sub)))
                 .OrderBy(o => o.Nr).ThenBy(s1 => s1.Sub1).ThenBy(s2 => s2.Sub2).FirstOrDefault();
         }
 

@@ -97,9 +97,8 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 
         public Fragen GetFrageGruppe(int Gruppe, byte Sub)
         {
-            // The sub filter applies to every later group too, so a question of a later group with
-            // a smaller Sub1 is skipped.
-            return this.Fragen.Where(f => f.FragebogenID == fragebogen && f.Nr >= Gruppe && f.Sub1 >= Sub).OrderBy(o => o.Nr).ThenBy(s1 => s1.Sub1).ThenBy(s2 => s2.Sub2).FirstOrDefault();
+            // Sub bounds only the group Gruppe itself; later groups start at their first question.
+            return this.Fragen.Where(f => f.FragebogenID == fragebogen && (f.Nr > Gruppe || (f.Nr == Gruppe && f.Sub1 >= Sub))).OrderBy(o => o.Nr).ThenBy(s1 => s1.Sub1).ThenBy(s2 => s2.Sub2).FirstOrDefault();
         }
 
         public Fragen GetNextFrage(int nr, byte sub1, byte sub2)

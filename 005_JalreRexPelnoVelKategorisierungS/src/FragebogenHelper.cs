@@ -34,10 +34,9 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
             string placeholder;
             foreach (Match match in matches)
             {                
-                // Cuts off the three characters on each side, "[#" plus one more and "#]" plus one
-                // more. With no spaces this drops letters of the name: "[#Thema#]" becomes "hem"
-                // and does not match the dictionary.
-                placeholder = match.Value.Substring(3, match.Value.Length - 6);
+                // Cuts off "[#" and "#]" and the optional space inside each: "[#Thema#]" and
+                // "[# Thema #]" both give "Thema".
+                placeholder = match.Value.Substring(2, match.Value.Length - 4).Trim();
                 if (Placeholder.ContainsKey(placeholder))
                 {
                     // Replace changes every occurrence of the matched text, so repeated

@@ -102,9 +102,9 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service {
         /// </summary>
         public Fragen GetFrageGruppe(int Gruppe, byte Sub)
         {
-            // Sub1 is compared on its own, not only within group Gruppe: for Gruppe 3 and Sub 2,
-            // question 4.1 is skipped while 4.2 qualifies.
-            return Fragen.Where(f => f.FragebogenID == fragebogen && f.Nr >= Gruppe && f.Sub1 >= Sub)
+            // Sub bounds only the group Gruppe itself: for Gruppe 3 and Sub 2, question 4.1
+            // qualifies as well.
+            return Fragen.Where(f => f.FragebogenID == fragebogen && (f.Nr > Gruppe || (f.Nr == Gruppe && f.Sub1 >= Sub)))
                 .OrderBy(o => o.Nr).ThenBy(s1 => s1.Sub1).ThenBy(s2 => s2.Sub2).FirstOrDefault();
         }
 
@@ -222,12 +222,12 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service {
         private void Combine(FragenErgebnisAU e13, FragenErgebnisAU e47)
         {
             // The requirement is met only if every counted question scored at least one point on
-            // average: with 5 questions and 4 points it is not met. When e13 is OK but short on
-            // points, ok is still not cleared here.
+            // average: with 5 questions and 4 points it is not met and ok is cleared.
             if (e13.OK)
             {
                 if (e13.punkte < e13.fragen)
                 {
+                    ok = false;
                     this.gesamtInfo = string.Format("{0}: {1} aus {2} Kriterien erfüllt", e13.Title, e13.punkte, e13.fragen);
                     this.gesamtInfo += string.Format("<br/>Voraussetzung für außergewöhnliche Unterkunft nicht erfüllt!");
                 }

@@ -360,9 +360,8 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                     string nr = "";
                     foreach (string strNr in this.koHerausragendNr)
                     {
-                        // The separator is added only after the text reaches two characters, so a
-                        // single one-character number is not followed by "; ".
-                        if (nr.Length > 1)
+                        // The separator goes between the numbers, also after a one-character number.
+                        if (nr.Length > 0)
                         {
                             nr += "; ";
                         }

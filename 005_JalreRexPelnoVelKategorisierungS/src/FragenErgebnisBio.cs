@@ -107,15 +107,14 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
         }
 
         /// <summary>
-        /// Reports the specialisation as met only on exact equality of points and questions, while
-        /// PunkteVorKO accepts points at or above the count, so an answer worth 2 can make Punkte
-        /// 99 yet Info say not met.
+        /// Reports the specialisation as met when the points reach the question count, the same
+        /// rule PunkteVorKO and Punkte use.
         /// </summary>
         public string Info {
             get {
                 if (!OK) {
                     return string.Format("{0} Fragen, davon {1} nicht beantwortet!", fragen, fragenNoValue);
-                } else if (this.punkte == this.fragen) {
+                } else if (this.punkte >= this.fragen) {
                     return string.Format("{0}: Biospezialisierung erfüllt", Title);
                 } else {
                     return string.Format("{0}: Biospezialisierung nicht erfüllt", Title);

@@ -107,14 +107,13 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
         }
 
         /// <summary>
-        /// Met only on exact equality of points and questions, while PunkteVorKO accepts points at
-        /// or above the count, so the two can disagree when an answer scores more than 1.
+        /// Met when the points reach the question count, the same rule PunkteVorKO uses.
         /// </summary>
         public string Info {
             get {
                 if (!OK) {
                     return string.Format("{0} Fragen, davon {1} nicht beantwortet!", fragen, fragenNoValue);
-                } else if (this.punkte == this.fragen) {
+                } else if (this.punkte >= this.fragen) {
                     return string.Format("{0}: Kinder-Spezialisierung erfüllt", Title);
                 } else {
                     return string.Format("{0}: Kinder-Spezialisierung nicht erfüllt", Title);

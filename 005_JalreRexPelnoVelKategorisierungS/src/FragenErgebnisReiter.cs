@@ -90,7 +90,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                 if (!OK)
                     return string.Format("{0} Fragen, davon {1} nicht beantwortet!", fragen, fragenNoValue);
                 else
-		            return (punkte == fragen) ? string.Format("{0}: Reiter-Spezialisierung erfüllt", Title) : string.Format("{0}: Reiter-Spezialisierung nicht erfüllt", Title);
+		            return (punkte >= fragen) ? string.Format("{0}: Reiter-Spezialisierung erfüllt", Title) : string.Format("{0}: Reiter-Spezialisierung nicht erfüllt", Title);
             }
         }
         public string InfoNotOK

@@ -127,10 +127,11 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
         // For topic "A" the postal address and the site address are built separately.
         // Postanschrift takes the pa fields when PostAdresse is set and falls back to the member
         // address otherwise. Anschrift is replaced by the ha fields only when HuettenAdresse is
-        // set. The pa and ha fields hold whatever values they have at this point.
+        // set. The pa and ha fields are filled only by InitMitglAdressen; while they are empty the
+        // member address is kept.
         if (k.Thema == "A")
         {
-          if (this.PostAdresse)
+          if (this.PostAdresse && !string.IsNullOrEmpty(this.paStrasse + this.paPlz + this.paOrt))
           {
             // The country prefix is used only when a postcode is also present, as "AT-1234". A
             // country without a postcode is dropped.
@@ -158,7 +159,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
             this.Postanschrift = this.Anschrift;
           }
 
-          if (this.HuettenAdresse)
+          if (this.HuettenAdresse && !string.IsNullOrEmpty(this.haStrasse + this.haPlz + this.haOrt))
           {
             if (!string.IsNullOrEmpty(this.haLand) && !string.IsNullOrEmpty(this.haPlz))
             {

@@ -557,10 +557,16 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 				kat.FHBetten = Kategorisierung.FHBetten;
 				kat.Almhuetten = Kategorisierung.Almhuetten;
 				kat.AHBetten = Kategorisierung.AHBetten;
-				// Only this path stores Basisvoraussetzung and Status. ProcessResponse leaves them untouched.
+				// Only this path stores Basisvoraussetzung, Status and the results. ProcessResponse leaves them untouched.
 				kat.Basisvoraussetzung = Kategorisierung.Basisvoraussetzung;
 				kat.Status = Kategorisierung.Status;
+				kat.Ergebnis = Kategorisierung.Ergebnis;
+				kat.Ergebnis13 = Kategorisierung.Ergebnis13;
+				kat.Ergebnis47 = Kategorisierung.Ergebnis47;
 				srv.WriteKategorisierungen(katLst);
+				// the new cache entry keeps the member of the old one
+				if (Kategorisierung.Mitglieder != null)
+					kat.Mitglieder = Kategorisierung.Mitglieder;
 				this.kat = kat;
 				return true;
 			}
@@ -573,12 +579,11 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 			try
 			{
 				// Status 8 marks a closed rating. A rating already at 8 or above is left unchanged
-				// and the method returns false.
+				// and the method returns false, as it does when the rating cannot be written.
 				if (Kategorisierung.Status < 8)
 				{
 					Kategorisierung.Status = 8;
-					UpdateKategorisierung();
-					return true;
+					return UpdateKategorisierung();
 				}
 			}
 			catch { }

@@ -619,40 +619,51 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 				// loops below.
 				Spezialisierungen s = SetSpezialisierungOnline(Service.User.User.UserID, sm.SpezialisierungID, sm.Status.Status, sm.Datum, sm.Ergebnis, sm.Kommission, sm.Maengel, sm.Nachspezialisierung).FirstOrDefault();
 
-				// The assignment calls run after the main record is set online. If one throws, the
-				// rest of the loop is skipped, nothing is logged, and s is still returned, so the
-				// caller cannot tell that the assignments are incomplete.
+				// The assignment calls run after the main record is set online. A model without
+				// assignments (the service hands them on from the offline files) has nothing to
+				// send. If one call throws, the rest of the loop is skipped and the error is logged;
+				// s is still returned, because the main record is online.
 				try
 				{
-					// A null Zuordnungen list throws here and is swallowed by the empty catch
-					// below, so the main update still counts as a success.
-					foreach (ZuordnungCheckboxes zc in sm.Zuordnungen)
+					if (sm.Zuordnungen != null)
 					{
-						if (zc.Check)
+						foreach (ZuordnungCheckboxes zc in sm.Zuordnungen)
 						{
-							UpdateSpezialisierungZuordnung(Service.User.User.UserID, sm.SpezialisierungID, zc.Zuordnung.ID);
+							if (zc.Check)
+							{
+								UpdateSpezialisierungZuordnung(Service.User.User.UserID, sm.SpezialisierungID, zc.Zuordnung.ID);
+							}
 						}
 					}
 				}
-				catch
-				{}
+				catch (Exception ex)
+				{
+					//Insert Logeintrag
+					InsertLog("DC.UpdateSpezialisierungZuordnung", string.Format("Fehler: {0}", ex.Message));
+				}
 
 				// Only checked entries are sent. Unchecked ones cause no call, so this loop never
-				// removes an existing recommendation. A failure ends the loop silently, as above.
+				// removes an existing recommendation. A failure ends the loop and is logged, as above.
 				try
 				{
-					foreach (EmpfehlungCheckboxes ec in sm.Empfehlungen.Empfehlungen)
+					if (sm.Empfehlungen != null && sm.Empfehlungen.Empfehlungen != null)
 					{
-						if (ec.Check)
+						foreach (EmpfehlungCheckboxes ec in sm.Empfehlungen.Empfehlungen)
 						{
-							// This overload call resolves to the three-argument stored procedure
-							// wrapper, not the list overload.
-							UpdateSpezialisierungEmpfehlung(Service.User.User.UserID, sm.SpezialisierungID, ec.Empfehlung.ID);
+							if (ec.Check)
+							{
+								// This overload call resolves to the three-argument stored procedure
+								// wrapper, not the list overload.
+								UpdateSpezialisierungEmpfehlung(Service.User.User.UserID, sm.SpezialisierungID, ec.Empfehlung.ID);
+							}
 						}
 					}
 				}
-				catch
-				{}
+				catch (Exception ex)
+				{
+					//Insert Logeintrag
+					InsertLog("DC.UpdateSpezialisierungEmpfehlung", string.Format("Fehler: {0}", ex.Message));
+				}
 
 				return s;
 			}

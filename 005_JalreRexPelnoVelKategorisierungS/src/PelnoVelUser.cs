@@ -58,21 +58,24 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service {
         }
 
         public bool IsInRole(string role) {
+            if (user == null) return false;
             switch (role) {
                 case "BeraterIn":
+                    return user.Beratung;
                 case "KategorisiererIn":
+                    return user.Kategorisierung;
                 case "MitarbeiterIn":
-                case "Admin":
                     return true;
+                case "Admin":   // die Benutzerdaten kennen keine Administratoren
                 default:
                     return false;
             }
         }
         public bool IsAllowedtoSee(Kategorisierungen kategorisierung) {
-            return true;
+            return user != null && (kategorisierung.UserID == user.UserID || (user.BundeslandGesamt && kategorisierung.Bundesland == user.Bundesland));
         }
         public bool IsAllowedtoSee(Mitglieder mitglied) {
-            return true;
+            return user != null && mitglied.Bundesland == user.Bundesland;
         }
     }
 

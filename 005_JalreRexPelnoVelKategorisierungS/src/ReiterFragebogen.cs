@@ -108,9 +108,9 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 
         public Fragen GetFrageGruppe(int Gruppe, byte Sub)
         {
-            // Sub is compared on every group, not only on Gruppe itself: with Gruppe 2 and Sub 3,
-            // question 4.1 is skipped while 4.3 is returned.
-            return this.Fragen.Where(f => f.FragebogenID == fragebogen && f.Nr >= Gruppe && f.Sub1 >= Sub)
+            // Sub bounds only the group Gruppe itself: with Gruppe 2 and Sub 3, question 4.1 is
+            // returned when group 2 has no sub 3 or higher.
+            return this.Fragen.Where(f => f.FragebogenID == fragebogen && (f.Nr > Gruppe || (f.Nr == Gruppe && f.Sub1 >= Sub)))
                               .OrderBy(o => o.Nr)
                               .ThenBy(s1 => s1.Sub1)
                               .ThenBy(s2 => s2.Sub2).FirstOrDefault();

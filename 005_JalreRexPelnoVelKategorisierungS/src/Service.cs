@@ -7,6 +7,7 @@ using System.IO;
 using System.Xml.Serialization;
 using System.Xml.Linq;
 using System.Threading;
+using System.Security.Cryptography;
 
 namespace JalreRex.PelnoVel.Kategorisierung.Service
 {
@@ -195,7 +196,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                         benutzer1 = new Benutzer() { EMail = username };
                         benutzer.Add(benutzer1);
                     }
-                    benutzer1.Passwort = Convert.ToBase64String(Encoding.UTF8.GetBytes(b.Passwort));
+                    benutzer1.Passwort = PasswortHash(b.Passwort, b.UserID);
                     benutzer1.UserID = b.UserID;
                     benutzer1.Name = b.Name;
                     benutzer1.Bundesland = b.Bundesland;
@@ -233,7 +234,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                 var b = benutzer.Where(q => q.EMail == username).FirstOrDefault();
                 if (b != null)
                 {
-                    if (b.Passwort == Convert.ToBase64String(Encoding.UTF8.GetBytes(password)))
+                    if (b.Passwort == PasswortHash(password, b.UserID))
                     {
                         b.Passwort = password;
                         return b;
@@ -241,6 +242,15 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                 }
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Prüfwert des Passworts für die Offline-Anmeldung (PBKDF2, die UserID ist das Salt); das Passwort selbst wird nicht gespeichert.
+        /// </summary>
+        private static string PasswortHash(string password, Guid userID)
+        {
+            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(password, userID.ToByteArray(), 10000))
+                return Convert.ToBase64String(pbkdf2.GetBytes(32));
         }
 
         public PelnoVelUser User { get;  set; }
@@ -314,8 +324,14 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                     kat = (List<Kategorisierungen>)serializer.Deserialize(reader);
                     reader.Close();
                 }
-                catch
+                catch (Exception e)
                 {
+                    // Eine vorhandene, aber nicht lesbare Datei wird nicht mit einer leeren Liste überschrieben
+                    if (File.Exists(Path.Combine(WorkPath, string.Format("Kategorisierungen{0}.xml", User.User.UserID))))
+                    {
+                        InsertLog("Service.SetKategorisierungOffline", string.Format("Fehler beim Lesen der Kategorisierungen: {0}", e.Message));
+                        return false;
+                    }
                     kat = new List<Kategorisierungen>();
                 }
                 kat.Add(k1);
@@ -371,6 +387,8 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                 // Lesen der Datei der Kategorisierung -> Updateobject für abgrenzen, beherbergungsart,... Falls ein versenden der Kategorisierung
                 //  durchgeführt werden soll, dann soll auch speichern stattfinden. Deshalb muss auch das neue Object KategorisierungenModel exisiteren.
                 var kk = ReadKategorisierungen();
+                if (kk == null)
+                    return false;
                 Kategorisierungen k1 = kk.Where(k => k.KategorisierungID == km.KategorisierungID).FirstOrDefault();
                 km = new KategorisierungenModel(k1);
                 if (km.Status.Status == 5)
@@ -641,8 +659,14 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                     spz = (List<Spezialisierungen>)serializer.Deserialize(reader);
                     reader.Close();
                 }
-                catch
+                catch (Exception e)
                 {
+                    // Eine vorhandene, aber nicht lesbare Datei wird nicht mit einer leeren Liste überschrieben
+                    if (File.Exists(Path.Combine(WorkPath, string.Format("Spezialisierungen{0}.xml", User.User.UserID))))
+                    {
+                        InsertLog("Service.SetSpezialisierungOffline", string.Format("Fehler beim Lesen der Spezialisierungen: {0}", e.Message));
+                        return false;
+                    }
                     spz = new List<Spezialisierungen>();
                 }
                 spz.Add(s1);
@@ -716,6 +740,8 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                 // Lesen der Datei der Kategorisierung -> Updateobject für abgrenzen, beherbergungsart,... Falls ein versenden der Kategorisierung
                 //  durchgeführt werden soll, dann soll auch speichern stattfinden. Deshalb muss auch das neue Object KategorisierungenModel exisiteren.
                 var sp = ReadSpezialisierungen();
+                if (sp == null)
+                    return false;
                 Spezialisierungen s1 = sp.Where(k => k.SpezialisierungID == sm.SpezialisierungID).FirstOrDefault();
                 sm = new SpezialisierungenModel(s1);
                 if (sm.Status.Status == 5)
@@ -995,10 +1021,19 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                 mitglieder = (List<Mitglieder>)serializer.Deserialize(reader);
                 reader.Close();
             }
-            catch
+            catch (Exception e)
             {
+                // Eine vorhandene, aber nicht lesbare Datei wird nicht mit einer leeren Liste überschrieben
+                if (File.Exists(Path.Combine(WorkPath, string.Format("Mitglieder{0}.xml", User.User.UserID))))
+                {
+                    InsertLog("Service.UpdateMitglieder", string.Format("Fehler beim Lesen der Mitglieder: {0}", e.Message));
+                    return false;
+                }
                 mitglieder = new List<Mitglieder>();
             }
+            // ein bereits vorhandenes Mitglied wird ersetzt
+            if (mitglied != null)
+                mitglieder.RemoveAll(m => m.Mitgl_ID == mitglied.Mitgl_ID);
             mitglieder.Add(mitglied);
 
             try
@@ -1260,6 +1295,8 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
         // Closes the dc and recreate it afterwards
         public void CloseDC()
         {
+            if (dc != null)
+                dc.Dispose();
             dc = null;
         }
         /// <summary>

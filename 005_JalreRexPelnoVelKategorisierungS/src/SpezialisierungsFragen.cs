@@ -393,7 +393,6 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
         }
         /// <summary>
         /// Copies the cached assessment's fields onto a fresh list and writes the whole list.
-        /// Status is not among the copied fields.
         /// </summary>
         public bool UpdateSpezialisierung()
         {
@@ -408,6 +407,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                 s.Kommission = Spezialisierung.Kommission;
                 s.Nachspezialisierung = Spezialisierung.Nachspezialisierung;
                 s.Ergebnis = Spezialisierung.Ergebnis;
+                s.Status = Spezialisierung.Status;
                 srv.WriteSpezialisierungen(ls);
                 return true;
             }
@@ -419,13 +419,12 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
         {
             try
             {
-                // Only assessments that are not yet finished are closed; closing again returns
-                // false.
+                // Only assessments that are not yet finished are closed; closing again, or an
+                // assessment that cannot be written, returns false.
                 if (Spezialisierung.Status < StatusBearbeitung.Fertig)
                 {
                     Spezialisierung.Status = StatusBearbeitung.Fertig;
-                    UpdateSpezialisierung();
-                    return true;
+                    return UpdateSpezialisierung();
                 }
             }
             catch { }

@@ -97,15 +97,13 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
             return fragen.FirstOrDefault();
         }
         /// <summary>
-        /// Sub filters across all groups, so a later group's questions with Sub1 below Sub are
-        /// skipped as well.
+        /// Sub bounds only the group Gruppe itself; later groups start at their first question.
         /// </summary>
         public Fragen GetFrageGruppe(int Gruppe, byte Sub)
         {
             var fragen = Fragen
                 .Where(f => f.FragebogenID == fragebogen
-                    && f.Nr >= Gruppe
-                    && f.Sub1 >= Sub)
+                    && (f.Nr > Gruppe || (f.Nr == Gruppe && f.Sub1 >= Sub)))
                 .OrderBy(o => o.Nr)
                 .ThenBy(s1 => s1.Sub1)
                 .ThenBy(s2 => s2.Sub2);

@@ -42,10 +42,9 @@ namespace JalreRex.PelnoVel.Client.View
         private void Unterschrift_MouseMove(object sender, MouseEventArgs e)
         {
 			if (e.LeftButton == MouseButtonState.Pressed) {
-				// Each move spawns a thread that only queues the point back to the UI thread,
-				// because Points belongs to the dispatcher thread.
-				Thread tUnterschrift = new Thread(UnterschriftPointAdd);
-				tUnterschrift.Start(e);
+				// The point is taken here, in the order of the moves, and queued to the UI
+				// thread, because Points belongs to the dispatcher thread.
+				UnterschriftPointAdd(e);
 
 			}
         }
@@ -53,11 +52,14 @@ namespace JalreRex.PelnoVel.Client.View
 		public void UnterschriftPointAdd(object data)
 		{
 			MouseEventArgs e=data as MouseEventArgs;
-			// Moves before the first press have no polyline to extend and are dropped.
+			// Moves before the first press have no polyline to extend and are dropped. Position
+			// and polyline are read now, not when the queued action runs.
 			if (pl!=null && e!=null) {
+				Polyline linie = pl;
+				Point punkt = e.GetPosition (UnterschriftCanvas);
 				Dispatcher.BeginInvoke (DispatcherPriority.Input,
 					new Action (() => {
-						pl.Points.Add (e.GetPosition (UnterschriftCanvas));	
+						linie.Points.Add (punkt);
 					})
 				);
 			}

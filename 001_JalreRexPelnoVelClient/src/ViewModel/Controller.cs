@@ -197,7 +197,7 @@ namespace JalreRex.PelnoVel.Client.ViewModel
                 }
                 else
                 {
-                    webApplicationOnlinePZV.VirtualDir = "http://pzv-portal.example/";
+                    webApplicationOfflinePZV.VirtualDir = "http://pzv-portal.example/";
                     return false;
                 }
             }
@@ -474,6 +474,7 @@ namespace JalreRex.PelnoVel.Client.ViewModel
                 {
                     KategorisierungService.CloseDC();
                     KategorisierungService.SetSpezialisierungOnline(Kategorisierung.Spezialisierung);
+                    UploadSignFile();
                     return true;
                 }
             }

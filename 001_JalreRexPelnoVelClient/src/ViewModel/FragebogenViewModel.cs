@@ -49,9 +49,8 @@ namespace JalreRex.PelnoVel.Client.ViewModel
                 try
                 {
                     String sNewTarget = ctrl.WebApplication.Current(KategorisierungID, CurrentUser, ErmittlungArt).AbsoluteUri;
-                    // Throws if Target is still null; the empty catch then skips the load
-                    // entirely.
-                    if (Target.AbsoluteUri.Equals(sNewTarget))
+                    // Without a Target yet the page is loaded as well.
+                    if (Target != null && Target.AbsoluteUri.Equals(sNewTarget))
                         return;
                     // Loading about:blank first, then setting the real address about 100 ms later,
                     // forces the view to navigate even when Target was changed in between.

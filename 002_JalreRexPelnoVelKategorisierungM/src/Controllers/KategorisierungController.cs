@@ -80,14 +80,15 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
             return RedirectToAction("Edit");
         }
 
+        // Der Client meldet seinen Benutzer ohne Passwort an: nur für Aufrufe von diesem Rechner (localhost)
         public ActionResult Current(System.Guid? KategorisierungID, System.Guid? UserID)
         {
-            if (!UserID.HasValue || !KategorisierungID.HasValue)
+            if (!UserID.HasValue || !KategorisierungID.HasValue || !Request.IsLocal)
                 return RedirectToAction("Index", "Home");
 
             PelnoVelUser user = PelnoVelUser.GetPelnoVelUser(Service, UserID.Value.ToString());
 
-            if (user.IsAuthenticated)
+            if (user != null && user.IsAuthenticated)
             {
                 SessionPersister.KategorisierungID = KategorisierungID.Value.ToString();
                 SessionPersister.SpezialisierungID = String.Empty;

@@ -388,14 +388,15 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
                 return RedirectToAction("Index", "Spezialisierung");
             }
 
-            if(!UserID.HasValue)
+            // wie Current: die Benutzer-ID allein genügt nur bei Aufrufen von diesem Rechner
+            if(!UserID.HasValue || !Request.IsLocal)
             {
                 return RedirectToAction("Index", "Spezialisierung");
             }
 
             var User = PelnoVelUser.GetPelnoVelUser(Service, UserID.Value.ToString());
 
-            if(!User.IsAuthenticated)
+            if(User == null || !User.IsAuthenticated)
             {
                 return RedirectToAction("Index", "Spezialisierung");
             }

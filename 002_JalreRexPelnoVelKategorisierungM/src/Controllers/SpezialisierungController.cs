@@ -31,6 +31,11 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
         [Authorize]
         public System.Web.Mvc.ActionResult Edit(Guid? SpezialisierungID)
         {
+            if (!SpezialisierungID.HasValue)
+            {
+                return RedirectToAction("Index");
+            }
+
             SpezialisierungsFragen fragen = new SpezialisierungsFragen(Service, SpezialisierungID.Value);
 
             EditSpezialisierungenModel Model = new EditSpezialisierungenModel(fragen.Spezialisierung);
@@ -72,16 +77,17 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
         }
 
 
+        // Der Client meldet seinen Benutzer ohne Passwort an: nur für Aufrufe von diesem Rechner (localhost)
         public ActionResult Current(Guid? SpezialisierungID, Guid? UserID)
         {
-            if (!UserID.HasValue || !SpezialisierungID.HasValue)
+            if (!UserID.HasValue || !SpezialisierungID.HasValue || !Request.IsLocal)
             {
                 return RedirectToAction("Index", "Home");
             }
 
             var User = PelnoVelUser.GetPelnoVelUser(Service, UserID.Value.ToString());
 
-            if(User.IsAuthenticated)
+            if(User != null && User.IsAuthenticated)
             {
                 SessionPersister.SpezialisierungID = SpezialisierungID.Value.ToString();
                 SessionPersister.KategorisierungID = String.Empty;

@@ -34,11 +34,9 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service.Reports
             try
             {
                 // Relative paths are resolved against the web application, so this branch needs an
-                // active request.
-                if (relativePath)
-                    return ImageToBlob(Image.FromFile(HttpContext.Current.Server.MapPath(fileName)), format);
-                else
-                    return ImageToBlob(Image.FromFile(fileName), format);
+                // active request. The image is disposed at once, which releases the file.
+                using (Image img = Image.FromFile(relativePath ? HttpContext.Current.Server.MapPath(fileName) : fileName))
+                    return ImageToBlob(img, format);
             }
             catch { }
             return null;

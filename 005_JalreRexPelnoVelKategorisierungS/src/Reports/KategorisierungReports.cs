@@ -55,7 +55,9 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service.Reports {
 
                 List<KategorisierungenModel> Uebersicht = new List<KategorisierungenModel>();
                 Uebersicht.Add(kh.Kategorisierung);
-                   
+                // The running option index starts at 0 for each new report, as in the questionnaires.
+                currentOption = 0;
+
                 rep.DataSources.Add(new ReportDataSource("ReportKategorisierung", Uebersicht));
                 rep.DataSources.Add(new ReportDataSource("ReportModel", kh.Fragen));
                 rep.DataSources.Add(new ReportDataSource("FBTexteModel", kh.FBTexte));
@@ -120,13 +122,14 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service.Reports {
                 kh.Spezialisierung.Empfehlungen = new EmpfehlungenModel();
                 kh.Spezialisierung.Empfehlungen.Empfehlungen = SF.GetEmpfehlungen();
 
-                fName = "Kategorisierung" + kh.Spezialisierung.Kennziffer + ".pdf";
+                fName = "Spezialisierung" + kh.Spezialisierung.Kennziffer + ".pdf";
 
                 List<SpezialisierungenModel> Uebersicht = new List<SpezialisierungenModel>();
                 // Assignments must be set on the model before it is added to the header list that
                 // feeds the report.
                 kh.Spezialisierung.Zuordnungen = SF.GetZuordnungen();
                 Uebersicht.Add(kh.Spezialisierung);
+                currentOption = 0;
 
                 rep.DataSources.Add(new ReportDataSource("ReportSpezialisierung", Uebersicht));
                 rep.DataSources.Add(new ReportDataSource("ReportModel", kh.Fragen));
@@ -295,6 +298,8 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service.Reports {
 
                     UebersichtModel Uebersicht = (UebersichtModel)FB.GetKategorisierungFragebogen();
                     Mindestfragebogen = Uebersicht.Fragen;
+                    // the "MinK" sub-reports pair with the newly loaded questions from the start
+                    currentOptionSub = 0;
 
                     e.DataSources.Add(new ReportDataSource("ReportModel", Uebersicht.Fragen));
                     e.DataSources.Add(new ReportDataSource("FBTexteModel", Uebersicht.FBTexte));
