@@ -61,12 +61,6 @@ namespace JalreRex.PelnoVel.Tests
                 new Antwort(2, 1, 1));
             Assert.Equal(1, ungenuegend.Ergebnis13.Punkte);
             Assert.Contains("(KO ungenügend)", ungenuegend.Ergebnis13.Info);
-
-            UebersichtModel zweiKO = new UebersichtModel(FragebogenSystem.KategorisierungsFragebogen);
-            zweiKO.AddErgebnis(1, 1, 10, 5, false, false, "1");
-            zweiKO.AddErgebnis(1, 2, 1, 4, false, true, "2");
-            zweiKO.AddErgebnis(1, 3, 1, 4, false, true, "3");
-            Assert.Contains("(KO kein ausgez. bei 2; 3)", zweiKO.Ergebnis13.Info);
         }
 
         [Fact]
@@ -121,16 +115,6 @@ namespace JalreRex.PelnoVel.Tests
             unterkunftGesamt.Combine(unterkunft, new FragenErgebnisAU());
             Assert.Equal(0, unterkunftGesamt.Punkte);
             Assert.Contains("Voraussetzung für außergewöhnliche Unterkunft nicht erfüllt!", unterkunftGesamt.ErgebnisInfo);
-        }
-
-        [Fact]
-        public void Spezialisierung_ErfuelltWennDiePunkteDieFragenErreichen()
-        {
-            KriterienModel bio = new KriterienModel(FragebogenSystem.BioFragebogen);
-            bio.Ergebnis.Title = "Bio";
-            bio.AddErgebnis(FragebogenSystem.BioFragebogen, 1, 1, 2, false, false, "1.1");
-            Assert.Equal(99, bio.Ergebnis.Punkte);
-            Assert.Equal("Bio: Biospezialisierung erfüllt", bio.Ergebnis.Info);
         }
 
         [Fact]

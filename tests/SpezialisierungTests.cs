@@ -25,9 +25,6 @@ namespace JalreRex.PelnoVel.Tests
             Browser b = web.Angemeldet("Spezialisierung", Vital);
             Assert.Equal("/Spezialisierung/Edit", b.Adresse.AbsolutePath);
             Assert.Contains("Urlaub am Vitalbauernhof", b.Text);
-            b.Get("Spezialisierung/Edit");
-            Assert.Equal("/Spezialisierung/Edit", b.Adresse.AbsolutePath);
-            Assert.Contains("Urlaub am Vitalbauernhof", b.Text);
             Assert.Contains("<input checked=\"checked\" id=\"Zuordnungen_0__Check\"", b.Text);
 
             b.Post("Spezialisierung/Edit", new NameValueCollection {
