@@ -253,6 +253,17 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                 return Convert.ToBase64String(pbkdf2.GetBytes(32));
         }
 
+        /// <summary>
+        /// Eine vorhandene, aber nicht lesbare Datei des Benutzers wird nicht mit einer leeren Liste überschrieben: true, wenn sie da ist (der Fehler wird protokolliert).
+        /// </summary>
+        private bool DateiNichtLesbar(string table, string info, Exception e)
+        {
+            if (!File.Exists(Path.Combine(WorkPath, string.Format("{0}{1}.xml", table, User.User.UserID))))
+                return false;
+            InsertLog(info, string.Format("Fehler beim Lesen der {0}: {1}", table, e.Message));
+            return true;
+        }
+
         public PelnoVelUser User { get;  set; }
 
         #region Kategorisierungs
@@ -326,12 +337,8 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                 }
                 catch (Exception e)
                 {
-                    // Eine vorhandene, aber nicht lesbare Datei wird nicht mit einer leeren Liste überschrieben
-                    if (File.Exists(Path.Combine(WorkPath, string.Format("Kategorisierungen{0}.xml", User.User.UserID))))
-                    {
-                        InsertLog("Service.SetKategorisierungOffline", string.Format("Fehler beim Lesen der Kategorisierungen: {0}", e.Message));
+                    if (DateiNichtLesbar("Kategorisierungen", "Service.SetKategorisierungOffline", e))
                         return false;
-                    }
                     kat = new List<Kategorisierungen>();
                 }
                 kat.Add(k1);
@@ -661,12 +668,8 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                 }
                 catch (Exception e)
                 {
-                    // Eine vorhandene, aber nicht lesbare Datei wird nicht mit einer leeren Liste überschrieben
-                    if (File.Exists(Path.Combine(WorkPath, string.Format("Spezialisierungen{0}.xml", User.User.UserID))))
-                    {
-                        InsertLog("Service.SetSpezialisierungOffline", string.Format("Fehler beim Lesen der Spezialisierungen: {0}", e.Message));
+                    if (DateiNichtLesbar("Spezialisierungen", "Service.SetSpezialisierungOffline", e))
                         return false;
-                    }
                     spz = new List<Spezialisierungen>();
                 }
                 spz.Add(s1);
@@ -1023,12 +1026,8 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
             }
             catch (Exception e)
             {
-                // Eine vorhandene, aber nicht lesbare Datei wird nicht mit einer leeren Liste überschrieben
-                if (File.Exists(Path.Combine(WorkPath, string.Format("Mitglieder{0}.xml", User.User.UserID))))
-                {
-                    InsertLog("Service.UpdateMitglieder", string.Format("Fehler beim Lesen der Mitglieder: {0}", e.Message));
+                if (DateiNichtLesbar("Mitglieder", "Service.UpdateMitglieder", e))
                     return false;
-                }
                 mitglieder = new List<Mitglieder>();
             }
             // ein bereits vorhandenes Mitglied wird ersetzt
