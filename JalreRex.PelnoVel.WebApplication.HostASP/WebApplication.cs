@@ -4,18 +4,18 @@ using hostasp;
 
 namespace JalreRex.PelnoVel.WebApplication.HostASP
 {
-    public class WebApplication : JalreRex.PelnoVel.WebApplication.IWebApplication
+    public class WebApplication : IWebApplication
     {
-        private hostasp.AppHost host;
+        private AppHost host;
         private string virtualDir;
-        private string relativePath;
+        private string physicalPath;
         private int port;
 
         public WebApplication()
         {
             host = null;
             virtualDir = "/";
-            relativePath = null;
+            physicalPath = null;
             // This is the default local port, used until Port is set before Init.
             port = 8000;
         }
@@ -30,8 +30,8 @@ namespace JalreRex.PelnoVel.WebApplication.HostASP
 
         public string PhysicalPath
         {
-            get { return relativePath; }
-            set { relativePath = value; }
+            get { return physicalPath; }
+            set { physicalPath = value; }
         }
 
         public int Port
@@ -43,7 +43,7 @@ namespace JalreRex.PelnoVel.WebApplication.HostASP
         public bool Init()
         {
             // Without a physical path nothing is hosted, and Init reports failure.
-            if (string.IsNullOrEmpty(relativePath))
+            if (string.IsNullOrEmpty(physicalPath))
             {
                 return false;
             }
@@ -52,7 +52,7 @@ namespace JalreRex.PelnoVel.WebApplication.HostASP
             {
                 // Hosting comes before LoadBaseURL so that its request goes to the hosted
                 // application. Any exception from hosting makes Init return false.
-                host = hostasp.AppHost.HostAndSetup<Kategorisierung.MVC.MvcApplication>(virtualDir, relativePath, port);
+                host = AppHost.HostAndSetup<Kategorisierung.MVC.MvcApplication>(virtualDir, physicalPath, port);
                 LoadBaseURL();
                 return true;
             }
@@ -67,7 +67,7 @@ namespace JalreRex.PelnoVel.WebApplication.HostASP
         {
             try
             {
-                System.Net.WebClient client = new System.Net.WebClient();
+                WebClient client = new WebClient();
                 client.DownloadStringCompleted += new DownloadStringCompletedEventHandler(DownloadCompleted);
                 // The request is asynchronous, so Init returns without waiting for the first page
                 // to load.
