@@ -119,7 +119,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
                     kFragen.Fragebogenart = Fragebogenart.Value;
             }
 
-            JalreRex.PelnoVel.Kategorisierung.Service.UebersichtModel model = kFragen.GetFragenUebersicht();
+            UebersichtModel model = kFragen.GetFragenUebersicht();
 
             return View(model);
         }

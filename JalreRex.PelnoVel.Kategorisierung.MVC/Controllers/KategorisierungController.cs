@@ -33,7 +33,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
             if (!KategorisierungID.HasValue)
                 return RedirectToAction("Index", "Home");
 
-            JalreRex.PelnoVel.Kategorisierung.Service.KategorisierungsFragen kFragen = new KategorisierungsFragen(Service, KategorisierungID.Value);
+            KategorisierungsFragen kFragen = new KategorisierungsFragen(Service, KategorisierungID.Value);
             EditKategorisierungenModel m = new EditKategorisierungenModel(kFragen.Kategorisierung);
             m.Mitglied = kFragen.GetMitgliederModel();
 
@@ -71,7 +71,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
             try
             {
                 KategorisierungsFragen kFragen = new KategorisierungsFragen(Service, m.KategorisierungID);
-                bool result = kFragen.ProcessResponse(m);
+                kFragen.ProcessResponse(m);
 
                 return RedirectToAction("Edit", new { KategorisierungID = m.KategorisierungID });
             }

@@ -20,7 +20,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
             return View();
         }
 
-        public System.Web.Mvc.ActionResult Test()
+        public ActionResult Test()
         {
             Guid SpezialisierungID = Guid.Parse("49ea8fcc-e946-452f-95a4-13c0b75abc6b");
             Guid UserID = Guid.Parse("bf225eae-4464-4ad4-ae97-3aa28f46df65");
@@ -29,7 +29,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
         }
 
         [Authorize]
-        public System.Web.Mvc.ActionResult Edit(Guid? SpezialisierungID)
+        public ActionResult Edit(Guid? SpezialisierungID)
         {
             if (!SpezialisierungID.HasValue)
             {
@@ -85,15 +85,15 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
                 return RedirectToAction("Index", "Home");
             }
 
-            var User = PelnoVelUser.GetPelnoVelUser(Service, UserID.Value.ToString());
+            var user = PelnoVelUser.GetPelnoVelUser(Service, UserID.Value.ToString());
 
-            if(User != null && User.IsAuthenticated)
+            if(user != null && user.IsAuthenticated)
             {
                 SessionPersister.SpezialisierungID = SpezialisierungID.Value.ToString();
                 SessionPersister.KategorisierungID = String.Empty;
-                SessionPersister.UserID = User.UserID;
+                SessionPersister.UserID = user.UserID;
 
-                Service.User = User;
+                Service.User = user;
 
                 return RedirectToAction("Edit", new { SpezialisierungID = SpezialisierungID });
             }

@@ -65,7 +65,8 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
                 Response.Redirect(Request.Url.AbsoluteUri.Replace("https:", "http:"));
                 return false;
             }
-            return true;        }
+            return true;
+        }
 
         protected Service.Service Service
         {
@@ -88,7 +89,6 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
             if (Request.IsAuthenticated)
             {
                 var customPrincipal = (CustomPrincipal)HttpContext.User;
-                var identity = customPrincipal.CustIdentity;
 
                 vh.PelnoVelUser = customPrincipal.CustIdentity.User;
                 Service.User = customPrincipal.CustIdentity.User;

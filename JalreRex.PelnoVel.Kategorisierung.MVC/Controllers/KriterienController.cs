@@ -104,7 +104,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
                     return RedirectToAction("Index", "Spezialisierung");
                 }
 
-                if (m.KategorisierungID == System.Guid.Empty)
+                if (m.KategorisierungID == Guid.Empty)
                 {
                     return RedirectToAction("Index", "Spezialisierung");
                 }
@@ -136,9 +136,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
         public ActionResult Empfehlungen(Guid SpezialisierungID, Guid FrageID, int Spezial)
         {
             SpezialisierungsFragen fragen = new SpezialisierungsFragen(Service, SpezialisierungID);
-            FrageModel m = null;
-
-            m = fragen.GetFrage(FrageID);
+            FrageModel m = fragen.GetFrage(FrageID);
 
             if (m == null)
             {
@@ -177,7 +175,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
                     return RedirectToAction("Index", "Spezialisierung");
                 }
 
-                if (m.KategorisierungID == System.Guid.Empty)
+                if (m.KategorisierungID == Guid.Empty)
                 {
                     return RedirectToAction("Index", "Spezialisierung");
                 }
@@ -210,9 +208,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
         public ActionResult Mitgliedsbetrieb(Guid SpezialisierungID, Guid FrageID, int spezial)
         {
             SpezialisierungsFragen fragen = new SpezialisierungsFragen(Service, SpezialisierungID);
-            FrageModel m = null;
-
-            m = fragen.GetFrage(FrageID, spezial);
+            FrageModel m = fragen.GetFrage(FrageID, spezial);
 
             if (m == null)
             {
@@ -250,7 +246,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
                     return RedirectToAction("Index", "Spezialisierung");
                 }
 
-                if (m.KategorisierungID == System.Guid.Empty)
+                if (m.KategorisierungID == Guid.Empty)
                 {
                     return RedirectToAction("Index", "Spezialisierung");
                 }
@@ -270,11 +266,11 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
 
                 if(!string.IsNullOrEmpty(m.Spezialisierung.MitgliedsNr))
                 {
-                    m.Punkte = (byte)0x01;
+                    m.Punkte = 1;
                 }
                 else
                 {
-                    m.Punkte = 0x00;
+                    m.Punkte = 0;
                 }
 
                 if (fragen.ProcessResponse(m))
@@ -374,14 +370,14 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
             }
             catch (Exception ex)
             {
-                System.Console.WriteLine(ex.Message);
+                Console.WriteLine(ex.Message);
             }
 
             return RedirectToAction("Liste", new { SpezialisierungID = SpezialisierungID });
         }
 
 
-        public System.Web.Mvc.ActionResult ReportMV(Guid? SpezialisierungID, Guid? UserID)
+        public ActionResult ReportMV(Guid? SpezialisierungID, Guid? UserID)
         {
             if (!SpezialisierungID.HasValue)
             {
@@ -394,13 +390,13 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
                 return RedirectToAction("Index", "Spezialisierung");
             }
 
-            var User = PelnoVelUser.GetPelnoVelUser(Service, UserID.Value.ToString());
+            var user = PelnoVelUser.GetPelnoVelUser(Service, UserID.Value.ToString());
 
-            if(User == null || !User.IsAuthenticated)
+            if(user == null || !user.IsAuthenticated)
             {
                 return RedirectToAction("Index", "Spezialisierung");
             }
-            Service.User = User;
+            Service.User = user;
 
 
             try
@@ -418,7 +414,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
             }
             catch (Exception ex)
             {
-                System.Console.WriteLine(ex.Message);
+                Console.WriteLine(ex.Message);
             }
 
             return RedirectToAction("Liste", new { SpezialisierungID = SpezialisierungID });
@@ -447,7 +443,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
             }
             catch (Exception ex)
             {
-                System.Console.WriteLine(ex.Message);
+                Console.WriteLine(ex.Message);
             }
 
             return RedirectToAction("Liste", new { SpezialisierungID = SpezialisierungID });
