@@ -6,15 +6,14 @@ using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using System.Windows.Shapes;
 
 namespace JalreRex.PelnoVel.Client.ViewModel
 {
     /// <summary>
-    /// Signature screen built on a plain Canvas. Each Polyline child is one stroke, and saving
-    /// crops the rendered canvas to the polylines' bounds.
+    /// Signature screen built on an InkCanvas. Strokes are the signature, and saving crops the
+    /// rendered canvas to the area the strokes cover.
     /// </summary>
-    public class UnterschriftViewModel : AccessControlViewModel
+    public class InkSignViewModel : AccessControlViewModel
     {
         #region member fields
 
@@ -26,8 +25,8 @@ namespace JalreRex.PelnoVel.Client.ViewModel
         private Controller ctrl;
 
         /// <summary>
-        /// Only stored and announced here. Drawing code that binds to it decides the actual line
-        /// thickness.
+        /// Stroke thickness for new strokes. Starts at 2 and is pushed into the canvas's default
+        /// drawing attributes whenever it is set.
         /// </summary>
         int penWidth;
 
@@ -35,7 +34,7 @@ namespace JalreRex.PelnoVel.Client.ViewModel
         #endregion
 
         #region constructor
-        public UnterschriftViewModel(Controller ctrl)
+        public InkSignViewModel(Controller ctrl)
             : base(null)
         {
             this.ctrl = ctrl;
@@ -52,7 +51,21 @@ namespace JalreRex.PelnoVel.Client.ViewModel
             set
             {
                 penWidth = value;
+
                 OnPropertyChanged("PenWidth");
+
+                // Unterschrift may not be assigned yet when the binding first sets the width. The
+                // resulting exception is swallowed, so only the stored value changes until a later
+                // set.
+                try
+                {
+                    // Width and height are set to the same value so new strokes use a round pen
+                    // tip of the chosen size.
+                    Unterschrift.DefaultDrawingAttributes.Width = value;
+
+                    Unterschrift.DefaultDrawingAttributes.Height = value;
+                }
+                catch { }
             }
         }
 
@@ -61,7 +74,7 @@ namespace JalreRex.PelnoVel.Client.ViewModel
         /// Call this after the controller's current selection changes so both bound texts are read
         /// again.
         /// </summary>
-        public void KateporisierungChanged()
+        public void KategorisierungChanged()
         {
             OnPropertyChanged("Kategorisierung");
             OnPropertyChanged("KategorisierungInfo");
@@ -104,50 +117,49 @@ namespace JalreRex.PelnoVel.Client.ViewModel
         }
 
 
-        public Canvas Unterschrift { get; set; }
-        #endregion methods
+        public InkCanvas Unterschrift { get; set; }
+        #endregion
 
         #region methods
 
         private void Clear()
         {
-            Polyline polyline = null;
-            // Only Polyline children are removed, so any other element on the canvas stays. They
-            // are collected first because removing them inside the loop would change Children
-            // during enumeration.
-            List<Polyline> items = new List<Polyline>();
-            foreach (object o in Unterschrift.Children)
+            Stroke st = null;
+            // Strokes are collected first and removed afterwards. Removing them inside the first
+            // loop would change the collection while it is being enumerated.
+            List<Stroke> items = new List<Stroke>();
+            foreach (Stroke s in Unterschrift.Strokes)
             {
-                polyline = o as Polyline;
-                if (polyline != null)
+                st = s;
+                if (st != null)
                 {
-                    items.Add(polyline);
+                    items.Add(st);
                 }
             }
 
-            foreach (Polyline poly in items)
+            foreach (Stroke s in items)
             {
-                Unterschrift.Children.Remove(poly);
+                Unterschrift.Strokes.Remove(s);
             }
         }
 
 
         private void Undo()
         {
-            // Keeps the last Polyline in child order, which is the most recently added stroke.
-            // Non-polyline children are skipped.
-            Polyline polyline = null;
-            foreach (object o in Unterschrift.Children)
+            Stroke st = null;
+            // After the loop, st holds the last stroke in collection order, which is the most
+            // recently drawn one. With no strokes, nothing is removed.
+            foreach (Stroke s in Unterschrift.Strokes)
             {
-                Polyline lineSegment = o as Polyline;
-                if (lineSegment != null)
+                st = s;
+                if (st != null)
                 {
-                    polyline = lineSegment;
+                    st = s;
                 }
             }
-            if (polyline != null)
+            if (st != null)
             {
-                Unterschrift.Children.Remove(polyline);
+                Unterschrift.Strokes.Remove(st);
             }
         }
 
@@ -157,39 +169,42 @@ namespace JalreRex.PelnoVel.Client.ViewModel
             int width = (int)Unterschrift.RenderSize.Width;
             int height = (int)Unterschrift.RenderSize.Height;
 
-            // Starts as 0,0,0,0 rather than Rect.Empty. A zero-sized rect marks "no polyline taken
-            // yet".
-            Rect rect = new Rect();
-            Polyline polyline = null;
+            // The whole canvas is rendered at 96 dpi, so one pixel equals one device-independent
+            // unit. This lets stroke bounds be used directly as pixel coordinates.
+            RenderTargetBitmap renderTargetBitmap = new RenderTargetBitmap(width, height, 96, 96, System.Windows.Media.PixelFormats.Default);
+            renderTargetBitmap.Render(Unterschrift);
 
-            foreach (object o in Unterschrift.Children)
+            // Starts as 0,0,0,0 rather than Rect.Empty. A zero-sized rect marks "no stroke taken
+            // yet", so a single-dot stroke with no extent lets the next stroke restart the bounds.
+            Rect rect = new Rect();
+            Stroke st = null;
+
+            foreach (Stroke s in Unterschrift.Strokes)
             {
                 // find first (and others) stroke 
-                polyline = o as Polyline;
-                if (polyline != null)
+                st = s;
+                if (st != null)
                 {
                     // defining image rec
                     if (rect.Height == 0 && rect.Width == 0)
                     {
-                        // RenderedGeometry bounds are relative to each polyline. They match canvas
-                        // coordinates only when the polyline itself sits at the canvas origin.
-                        rect.X = polyline.RenderedGeometry.Bounds.X;
-                        rect.Y = polyline.RenderedGeometry.Bounds.Y;
-                        rect.Width = polyline.RenderedGeometry.Bounds.Width;
-                        rect.Height = polyline.RenderedGeometry.Bounds.Height;
+                        rect.X = st.GetBounds().X;
+                        rect.Y = st.GetBounds().Y;
+                        rect.Width = st.GetBounds().Width;
+                        rect.Height = st.GetBounds().Height;
                     }
                     else
                     {
                         // next strokes are unioned to previous bounds, that image frame is increasing 
                         // with (X+Width+Y+Height)
-                        rect.Union(polyline.RenderedGeometry.Bounds);
+                        rect.Union(st.GetBounds());
                     }
 
                 }
             }
 
-            // Points past the top or left edge give negative coordinates that cannot be cropped
-            // from the bitmap. Saving is refused.
+            // Strokes drawn past the top or left edge give negative coordinates that cannot be
+            // cropped from the bitmap. Saving is refused.
             if (rect.X < 0 || rect.Y < 0)
             {
                 MessageBox.Show("Die Unteschrift liegt teilweise außerhalb der Schreibfläche! Sie kann in dieser Form nicht gespeichert werden.");
@@ -213,12 +228,6 @@ namespace JalreRex.PelnoVel.Client.ViewModel
                     bounds.Width = width - bounds.X;
                 if (bounds.Y + bounds.Height > height)
                     bounds.Height = height - bounds.Y;
-
-                // Rendered only once the crop is known to be valid. At 96 dpi, pixels equal
-                // device-independent units.
-                RenderTargetBitmap renderTargetBitmap = new RenderTargetBitmap(width, height, 96, 96, System.Windows.Media.PixelFormats.Default);
-                renderTargetBitmap.Render(Unterschrift);
-
 
                 CroppedBitmap croppedBitmap = new CroppedBitmap(renderTargetBitmap, bounds);
                 var pngImg = new PngBitmapEncoder();

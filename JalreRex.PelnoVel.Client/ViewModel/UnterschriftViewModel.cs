@@ -6,14 +6,15 @@ using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using System.Windows.Shapes;
 
 namespace JalreRex.PelnoVel.Client.ViewModel
 {
     /// <summary>
-    /// Signature screen built on an InkCanvas. Strokes are the signature, and saving crops the
-    /// rendered canvas to the area the strokes cover.
+    /// Signature screen built on a plain Canvas. Each Polyline child is one stroke, and saving
+    /// crops the rendered canvas to the polylines' bounds.
     /// </summary>
-    public class InkSignViewModel : AccessControlViewModel
+    public class UnterschriftViewModel : AccessControlViewModel
     {
         #region member fields
 
@@ -25,8 +26,8 @@ namespace JalreRex.PelnoVel.Client.ViewModel
         private Controller ctrl;
 
         /// <summary>
-        /// Stroke thickness for new strokes. Starts at 2 and is pushed into the canvas's default
-        /// drawing attributes whenever it is set.
+        /// Only stored and announced here. Drawing code that binds to it decides the actual line
+        /// thickness.
         /// </summary>
         int penWidth;
 
@@ -34,7 +35,7 @@ namespace JalreRex.PelnoVel.Client.ViewModel
         #endregion
 
         #region constructor
-        public InkSignViewModel(Controller ctrl)
+        public UnterschriftViewModel(Controller ctrl)
             : base(null)
         {
             this.ctrl = ctrl;
@@ -51,21 +52,7 @@ namespace JalreRex.PelnoVel.Client.ViewModel
             set
             {
                 penWidth = value;
-
                 OnPropertyChanged("PenWidth");
-
-                // Unterschrift may not be assigned yet when the binding first sets the width. The
-                // resulting exception is swallowed, so only the stored value changes until a later
-                // set.
-                try
-                {
-                    // Width and height are set to the same value so new strokes use a round pen
-                    // tip of the chosen size.
-                    Unterschrift.DefaultDrawingAttributes.Width = value;
-
-                    Unterschrift.DefaultDrawingAttributes.Height = value;
-                }
-                catch { }
             }
         }
 
@@ -74,7 +61,7 @@ namespace JalreRex.PelnoVel.Client.ViewModel
         /// Call this after the controller's current selection changes so both bound texts are read
         /// again.
         /// </summary>
-        public void KateporisierungChanged()
+        public void KategorisierungChanged()
         {
             OnPropertyChanged("Kategorisierung");
             OnPropertyChanged("KategorisierungInfo");
@@ -117,49 +104,50 @@ namespace JalreRex.PelnoVel.Client.ViewModel
         }
 
 
-        public InkCanvas Unterschrift { get; set; }
-        #endregion methods
+        public Canvas Unterschrift { get; set; }
+        #endregion
 
         #region methods
 
         private void Clear()
         {
-            Stroke st = null;
-            // Strokes are collected first and removed afterwards. Removing them inside the first
-            // loop would change the collection while it is being enumerated.
-            List<Stroke> items = new List<Stroke>();
-            foreach (Stroke s in Unterschrift.Strokes)
+            Polyline polyline = null;
+            // Only Polyline children are removed, so any other element on the canvas stays. They
+            // are collected first because removing them inside the loop would change Children
+            // during enumeration.
+            List<Polyline> items = new List<Polyline>();
+            foreach (object o in Unterschrift.Children)
             {
-                st = s as Stroke;
-                if (st != null)
+                polyline = o as Polyline;
+                if (polyline != null)
                 {
-                    items.Add(st);
+                    items.Add(polyline);
                 }
             }
 
-            foreach (Stroke s in items)
+            foreach (Polyline poly in items)
             {
-                Unterschrift.Strokes.Remove(s);
+                Unterschrift.Children.Remove(poly);
             }
         }
 
 
         private void Undo()
         {
-            Stroke st = null;
-            // After the loop, st holds the last stroke in collection order, which is the most
-            // recently drawn one. With no strokes, nothing is removed.
-            foreach (Stroke s in Unterschrift.Strokes)
+            // Keeps the last Polyline in child order, which is the most recently added stroke.
+            // Non-polyline children are skipped.
+            Polyline polyline = null;
+            foreach (object o in Unterschrift.Children)
             {
-                st = s as Stroke;
-                if (st != null)
+                Polyline lineSegment = o as Polyline;
+                if (lineSegment != null)
                 {
-                    st = s;
+                    polyline = lineSegment;
                 }
             }
-            if (st != null)
+            if (polyline != null)
             {
-                Unterschrift.Strokes.Remove(st);
+                Unterschrift.Children.Remove(polyline);
             }
         }
 
@@ -169,42 +157,39 @@ namespace JalreRex.PelnoVel.Client.ViewModel
             int width = (int)Unterschrift.RenderSize.Width;
             int height = (int)Unterschrift.RenderSize.Height;
 
-            // The whole canvas is rendered at 96 dpi, so one pixel equals one device-independent
-            // unit. This lets stroke bounds be used directly as pixel coordinates.
-            RenderTargetBitmap renderTargetBitmap = new RenderTargetBitmap(width, height, 96, 96, System.Windows.Media.PixelFormats.Default);
-            renderTargetBitmap.Render(Unterschrift);
-
-            // Starts as 0,0,0,0 rather than Rect.Empty. A zero-sized rect marks "no stroke taken
-            // yet", so a single-dot stroke with no extent lets the next stroke restart the bounds.
+            // Starts as 0,0,0,0 rather than Rect.Empty. A zero-sized rect marks "no polyline taken
+            // yet".
             Rect rect = new Rect();
-            Stroke st = null;
+            Polyline polyline = null;
 
-            foreach (Stroke s in Unterschrift.Strokes)
+            foreach (object o in Unterschrift.Children)
             {
                 // find first (and others) stroke 
-                st = s as Stroke;
-                if (st != null)
+                polyline = o as Polyline;
+                if (polyline != null)
                 {
                     // defining image rec
                     if (rect.Height == 0 && rect.Width == 0)
                     {
-                        rect.X = st.GetBounds().X;
-                        rect.Y = st.GetBounds().Y;
-                        rect.Width = st.GetBounds().Width;
-                        rect.Height = st.GetBounds().Height;
+                        // RenderedGeometry bounds are relative to each polyline. They match canvas
+                        // coordinates only when the polyline itself sits at the canvas origin.
+                        rect.X = polyline.RenderedGeometry.Bounds.X;
+                        rect.Y = polyline.RenderedGeometry.Bounds.Y;
+                        rect.Width = polyline.RenderedGeometry.Bounds.Width;
+                        rect.Height = polyline.RenderedGeometry.Bounds.Height;
                     }
                     else
                     {
                         // next strokes are unioned to previous bounds, that image frame is increasing 
                         // with (X+Width+Y+Height)
-                        rect.Union(st.GetBounds());
+                        rect.Union(polyline.RenderedGeometry.Bounds);
                     }
 
                 }
             }
 
-            // Strokes drawn past the top or left edge give negative coordinates that cannot be
-            // cropped from the bitmap. Saving is refused.
+            // Points past the top or left edge give negative coordinates that cannot be cropped
+            // from the bitmap. Saving is refused.
             if (rect.X < 0 || rect.Y < 0)
             {
                 MessageBox.Show("Die Unteschrift liegt teilweise außerhalb der Schreibfläche! Sie kann in dieser Form nicht gespeichert werden.");
@@ -228,6 +213,12 @@ namespace JalreRex.PelnoVel.Client.ViewModel
                     bounds.Width = width - bounds.X;
                 if (bounds.Y + bounds.Height > height)
                     bounds.Height = height - bounds.Y;
+
+                // Rendered only once the crop is known to be valid. At 96 dpi, pixels equal
+                // device-independent units.
+                RenderTargetBitmap renderTargetBitmap = new RenderTargetBitmap(width, height, 96, 96, System.Windows.Media.PixelFormats.Default);
+                renderTargetBitmap.Render(Unterschrift);
+
 
                 CroppedBitmap croppedBitmap = new CroppedBitmap(renderTargetBitmap, bounds);
                 var pngImg = new PngBitmapEncoder();

@@ -21,7 +21,7 @@ namespace JalreRex.PelnoVel.Client.ViewModel
             // A null list becomes an empty one, so the handlers below never see null.
             this.accessControls = accessControls == null ? new List<IAccessControl>() : accessControls;
 
-            this.accessControls.ForEach(l => l.VisibilityChanged += Visiblness_VisibilityChanged);
+            this.accessControls.ForEach(l => l.VisibilityChanged += AccessControl_VisibilityChanged);
 
             // Initially shows the first control in list order that permits editing. If none does,
             // all stay collapsed.
@@ -31,7 +31,7 @@ namespace JalreRex.PelnoVel.Client.ViewModel
                 i.SetVisibility(System.Windows.Visibility.Visible);
         }
 
-        private void Visiblness_VisibilityChanged(object sender, EventArgs e)
+        private void AccessControl_VisibilityChanged(object sender, EventArgs e)
         {
             try
             {
@@ -43,9 +43,9 @@ namespace JalreRex.PelnoVel.Client.ViewModel
                         // The handler is detached while each other control is collapsed. Otherwise
                         // that control's own VisibilityChanged would re-enter this handler and
                         // collapse the control that was just shown.
-                        t.VisibilityChanged -= Visiblness_VisibilityChanged;
+                        t.VisibilityChanged -= AccessControl_VisibilityChanged;
                         t.SetVisibility(Visibility.Collapsed);
-                        t.VisibilityChanged += Visiblness_VisibilityChanged;
+                        t.VisibilityChanged += AccessControl_VisibilityChanged;
                     }
                 }
             }

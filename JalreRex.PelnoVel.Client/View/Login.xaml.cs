@@ -33,7 +33,7 @@ namespace JalreRex.PelnoVel.Client.View
 				if (SaveLogin.IsChecked.HasValue) {
                     if (SaveLogin.IsChecked.Value)
                     {
-                        var cred = CredentialManager.WriteCredential("PelnoVelClient", Username.Text, Passwort.Password, CredentialPersistence.LocalMachine);
+                        CredentialManager.WriteCredential("PelnoVelClient", Username.Text, Passwort.Password, CredentialPersistence.LocalMachine);
                     }
 				}
 				LoginOK();
@@ -53,7 +53,7 @@ namespace JalreRex.PelnoVel.Client.View
 					if (SaveLogin.IsChecked.HasValue) {
                         if (SaveLogin.IsChecked.Value)
                         {
-                            var cred = CredentialManager.WriteCredential("PelnoVelClient", Username.Text, Passwort.Password, CredentialPersistence.LocalMachine);
+                            CredentialManager.WriteCredential("PelnoVelClient", Username.Text, Passwort.Password, CredentialPersistence.LocalMachine);
                         }
                     }
 					LoginOK();

@@ -329,8 +329,8 @@ namespace JalreRex.PelnoVel.Client.ViewModel
             {
                 kategorisierung = value;
                 FragebogenViewModel.TryShowCurrent();
-                UnterschriftViewModel.KateporisierungChanged();
-                InkSignViewModel.KateporisierungChanged();
+                UnterschriftViewModel.KategorisierungChanged();
+                InkSignViewModel.KategorisierungChanged();
             }
         }
 
@@ -378,8 +378,7 @@ namespace JalreRex.PelnoVel.Client.ViewModel
                         return Path.Combine(KategorisierungWorkPath, String.Format("s{0}Org.png", sGuid));
                     }
                 }
-                Guid id = Guid.Empty;
-                sGuid = id.ToString();
+                sGuid = Guid.Empty.ToString();
                 return Path.Combine(WorkPath, String.Format("k{0}Org.png", sGuid));
             }
         }
@@ -401,8 +400,7 @@ namespace JalreRex.PelnoVel.Client.ViewModel
                         return Path.Combine(KategorisierungWorkPath, String.Format("s{0}.png", sGuid));
                     }
                 }
-                Guid id = Guid.Empty;
-                sGuid = id.ToString();
+                sGuid = Guid.Empty.ToString();
                 return Path.Combine(WorkPath, String.Format("k{0}.png", sGuid));
             }
         }
