@@ -81,14 +81,14 @@ namespace JalreRex.PelnoVel.Client.ViewModel
                     if (!Kategorisierung.PZV)
                     {
                         // wir können nur archivierte und bestätigte Kateogrisierungen offline ansehen
-                        if (Kategorisierung.Status.Status >= 5)
+                        if (Kategorisierung.Status.Status >= StatusBearbeitung.Offline)
                             return webApplicationOffline;
                         else
                             return webApplicationOnline;
                     }
                     else
                     {
-                        if (Kategorisierung.Status.Status >= 5)
+                        if (Kategorisierung.Status.Status >= StatusBearbeitung.Offline)
                             return webApplicationOfflinePZV;
                         else
                             return webApplicationOnlinePZV;

@@ -269,7 +269,7 @@ namespace JalreRex.PelnoVel.Client.ViewModel
                 // gestellt werden, wenn sie Offline ist
                 if (!KategorisierungSelected)
                     return false;
-                return (selectedKategorisierung.Status.Status == 5);
+                return (selectedKategorisierung.Status.Status == StatusBearbeitung.Offline);
             }
         }
 
@@ -282,8 +282,8 @@ namespace JalreRex.PelnoVel.Client.ViewModel
                 if (!KategorisierungSelected)
                     return false;
                 return (
-                    selectedKategorisierung.Status.Status != 9 &&
-                    selectedKategorisierung.Status.Status != 5);
+                    selectedKategorisierung.Status.Status != StatusBearbeitung.FertigSync &&
+                    selectedKategorisierung.Status.Status != StatusBearbeitung.Offline);
             }
         }
 
