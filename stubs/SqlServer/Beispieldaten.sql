@@ -1,5 +1,5 @@
 -- Stand-in data for the central SQL Server: a small sample data set for runs and tests (load after
--- 005_JalreRexPelnoVelKategorisierungS/Datenbank/Schema.sql). Spezial codes as in Subreport.cs:
+-- JalreRex.PelnoVel.Kategorisierung.Service/Datenbank/Schema.sql). Spezial codes as in Subreport.cs:
 -- 2 = Empfehlungen (Kriterien/Empfehlungen), 5 = Mitgliedsbetrieb (Kriterien/Mitgliedsbetrieb).
 -- Login: pruefer@example.org / geheim (gesperrt: gesperrt@example.org; Beratung ohne Kategorisierung: berater@example.org).
 -- Die IDs des Prüfers, des Bauernhofs und der Spezialisierung sind die der Test-Aktionen der Webapplikation.

@@ -8,4 +8,4 @@ su postgres -c "psql -q -tc \"SELECT 1 FROM pg_roles WHERE rolname = 'pelnovel'\
 su postgres -c "psql -q -tc \"SELECT 1 FROM pg_database WHERE datname = 'PelnoVelKategorisierung'\"" | grep -q 1 \
     || su postgres -c "psql -q -c 'CREATE DATABASE \"PelnoVelKategorisierung\" OWNER pelnovel'"
 PGPASSWORD=pelnovel psql -q -v ON_ERROR_STOP=1 -h localhost -U pelnovel -d PelnoVelKategorisierung \
-    -f 005_JalreRexPelnoVelKategorisierungS/Datenbank/Schema.sql -f stubs/SqlServer/Beispieldaten.sql
+    -f JalreRex.PelnoVel.Kategorisierung.Service/Datenbank/Schema.sql -f stubs/SqlServer/Beispieldaten.sql
