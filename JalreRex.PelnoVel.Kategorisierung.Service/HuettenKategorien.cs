@@ -3,8 +3,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service {
 	using System.Data.Linq;
 	using System.ComponentModel;
 	using System;
-	
-	
+
 	[Table(Name="dbo.HuettenKategorien")]
 	public partial class HuettenKategorien : INotifyPropertyChanging, INotifyPropertyChanged {
 		
@@ -155,26 +154,6 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service {
 		private void detach_MitgliederHuettenKategorien(MitgliederHuettenKategorien entity) {
 			this.SendPropertyChanging();
 			entity.HuettenKategorien = null;
-		}
-	}
-	
-	public class GetAnzahlBundeslaenderResult {
-		
-		private System.Nullable<int> _Anzahl;
-		
-		public GetAnzahlBundeslaenderResult() {
-		}
-		
-		[Column(Storage="_Anzahl", DbType="Int")]
-		public System.Nullable<int> Anzahl {
-			get {
-				return this._Anzahl;
-			}
-			set {
-				if ((this._Anzahl != value)) {
-					this._Anzahl = value;
-				}
-			}
 		}
 	}
 }
