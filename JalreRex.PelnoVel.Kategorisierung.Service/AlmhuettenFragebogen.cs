@@ -16,7 +16,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 
             // If the questionnaire is not found, the id stays Guid.Empty and textModel stays null,
             // so every query then returns no questions.
-            Fragebogen fb = srv.ReadFragebogen( (int)FragebogenSystem.AlmhuettenFragebogen );
+            Fragebogen fb = srv.ReadFragebogen( FragebogenSystem.AlmhuettenFragebogen );
             if(fb != null)
             {
                 fragebogen = fb.FragebogenID;
@@ -34,7 +34,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 
         public UebersichtModelIF GetKategorisierungFragebogen()
         {
-            UebersichtModel ret = new UebersichtModel( (int)FragebogenSystem.AlmhuettenFragebogen );
+            UebersichtModel ret = new UebersichtModel( FragebogenSystem.AlmhuettenFragebogen );
             ret.Kategorisierung = new KategorisierungenModel();
             ret.Fragen = new List<FrageModel>();
             // NoValue(false) counts one unanswered mandatory question, so both partial results
@@ -52,7 +52,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
             List<Fragen> kat = GetKategorisierungFragen();
             foreach(Fragen frage in kat)
             {
-                f = new FrageModel( (int)FragebogenSystem.AlmhuettenFragebogen, FB, frage, true, false );
+                f = new FrageModel( FragebogenSystem.AlmhuettenFragebogen, FB, frage, true, false );
                 ret.Fragen.Add( f );
             }
 

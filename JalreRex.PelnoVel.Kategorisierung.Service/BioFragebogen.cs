@@ -34,7 +34,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
             {
                 // Without a Bio questionnaire the ID stays Guid.Empty and later queries find no
                 // questions.
-                Fragebogen bio = f.Where(p => p.SystemID == 1001).FirstOrDefault();
+                Fragebogen bio = f.Where(p => p.SystemID == FragebogenSystem.BioFragebogen).FirstOrDefault();
                 if (bio != null)
                 {
                     this.fragebogen = bio.FragebogenID;

@@ -26,7 +26,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service {
                 // The SystemID != null test is needed because GetValueOrDefault turns a null
                 // SystemID into 0, which would match if the enum value were 0; if no questionnaire
                 // matches, fragebogen stays Guid.Empty and textModel stays null.
-                Fragebogen f = (from x in FBs where x.SystemID.GetValueOrDefault() == (int)FragebogenSystem.AUnterkunftFragebogen && x.SystemID != null select x).FirstOrDefault();
+                Fragebogen f = (from x in FBs where x.SystemID.GetValueOrDefault() == FragebogenSystem.AUnterkunftFragebogen && x.SystemID != null select x).FirstOrDefault();
                 if (f != null)
                 {
                     fragebogen = f.FragebogenID;
@@ -50,7 +50,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service {
         /// </summary>
         public UebersichtModelIF GetKategorisierungFragebogen()
         {
-            UebersichtModel um = new UebersichtModel((int)FragebogenSystem.AUnterkunftFragebogen) { Kategorisierung = new KategorisierungenModel(), Fragen = new List<FrageModel>(), FBTexte = new List<FragebogenTextModel>() };
+            UebersichtModel um = new UebersichtModel(FragebogenSystem.AUnterkunftFragebogen) { Kategorisierung = new KategorisierungenModel(), Fragen = new List<FrageModel>(), FBTexte = new List<FragebogenTextModel>() };
             // FBTexte always gets exactly one entry, even when textModel is null.
             um.FBTexte.Add(textModel);
             FrageModel fm;
@@ -59,7 +59,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service {
             {
                 // FB is created once and reused by every FrageModel, so all questions share one
                 // FragebogenDaten instance.
-                fm = new FrageModel((int)FragebogenSystem.AUnterkunftFragebogen, FB, f, true, false);
+                fm = new FrageModel(FragebogenSystem.AUnterkunftFragebogen, FB, f, true, false);
                 um.Fragen.Add(fm);
             }
 

@@ -217,7 +217,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
     public KategorisierungenModel(Kategorisierungen k, bool pzv, bool showAsOffline)
       : this(k, pzv)
     {
-      this.Status = new StatusModel(k.Kategorisierung, 5);
+      this.Status = new StatusModel(k.Kategorisierung, StatusBearbeitung.Offline);
     }
 
     /// <summary>
@@ -229,7 +229,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
     {
       if (ma != null)
       {
-        var paAdress = ma.Where(a => a.Mitgl_ID == this.Mitgl_ID && a.AdressArt == 1).FirstOrDefault();
+        var paAdress = ma.Where(a => a.Mitgl_ID == this.Mitgl_ID && a.AdressArt == AdressArt.Postadresse).FirstOrDefault();
         if (paAdress != null)
         {
           this.paStrasse = paAdress.Strasse;
@@ -237,7 +237,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
           this.paOrt = paAdress.Ort;
           this.paPlz = paAdress.Plz;
         }
-        var haAdress = ma.Where(a => a.Mitgl_ID == this.Mitgl_ID && a.AdressArt == 2).FirstOrDefault();
+        var haAdress = ma.Where(a => a.Mitgl_ID == this.Mitgl_ID && a.AdressArt == AdressArt.Huettenadresse).FirstOrDefault();
         if (haAdress != null)
         {
           this.haStrasse = haAdress.Strasse;

@@ -22,7 +22,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 			// Fragebogenart 0 selects the basic-requirements questionnaire and 1 the category
 			// questionnaire. The Fragebogen, BaseFragebogen and FB caches are built from the value
 			// in effect at their first access, and a later change does not rebuild them.
-			Fragebogenart = 1;
+			Fragebogenart = FragebogenArt.Kategorisierung;
 		}
 
 		public FrageModel GetErsteFrage()
@@ -116,11 +116,11 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 			}
 
 			m.Ergebnis.Combine(m.Ergebnis13, m.Ergebnis47);
-			if (Fragebogenart == 1)
+			if (Fragebogenart == FragebogenArt.Kategorisierung)
 				CalcErgebnisReferenz(m);
 
 			// Basis-Voraussetzungen – Sonderbehandlung
-			if (Fragebogenart == 0)
+			if (Fragebogenart == FragebogenArt.Basisfragebogen)
 			{
 				// The basic questionnaire keeps Basisvoraussetzung in step with the overall
 				// result. It also moves status 1 to 4 once the result is OK. The record is written
@@ -132,9 +132,9 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 					Kategorisierung.Basisvoraussetzung = m.Ergebnis.OK;
 					save = true;
 				}
-				if ((Kategorisierung.Status == 1) && m.Ergebnis.OK)
+				if ((Kategorisierung.Status == StatusBearbeitung.Neu) && m.Ergebnis.OK)
 				{
-					Kategorisierung.Status = 4;
+					Kategorisierung.Status = StatusBearbeitung.Bearbeitung;
 					save = true;
 				}
 				if (save)
@@ -176,13 +176,13 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 				// lands on the first question of group 3 or 7 in system 1, and of group 6 or 7 in
 				// system 11. At that point m holds only the scores added so far, including this
 				// question's.
-				if ((FBSystem == 1) && (gruppeNr < 3) && (frage.Nr == 3))
+				if ((FBSystem == FragebogenSystem.KategorisierungsFragebogen) && (gruppeNr < 3) && (frage.Nr == 3))
 					model.Ergebnis = m.Ergebnis13;
-				if ((FBSystem == 1) && (gruppeNr < 7) && (frage.Nr == 7))
+				if ((FBSystem == FragebogenSystem.KategorisierungsFragebogen) && (gruppeNr < 7) && (frage.Nr == 7))
 					model.Ergebnis = m.Ergebnis47;
-				if ((FBSystem == 11) && (gruppeNr < 6) && (frage.Nr == 6))
+				if ((FBSystem == FragebogenSystem.AlmhuettenFragebogen) && (gruppeNr < 6) && (frage.Nr == 6))
 					model.Ergebnis = m.Ergebnis13;
-				if ((FBSystem == 11) && (gruppeNr < 7) && (frage.Nr == 7))
+				if ((FBSystem == FragebogenSystem.AlmhuettenFragebogen) && (gruppeNr < 7) && (frage.Nr == 7))
 					model.Ergebnis = m.Ergebnis47;
 				m.Fragen.Add(model);
 				gruppeNr = frage.Nr.Value;
@@ -216,7 +216,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 			m.Datum = Kategorisierung.Datum;
 			// This switches to the basic questionnaire for FBSystem and FB. FB keeps whichever
 			// data it built first if it was already accessed.
-			Fragebogenart = 0;
+			Fragebogenart = FragebogenArt.Basisfragebogen;
 
 			FrageModel model;
 
@@ -309,7 +309,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 		{
 			get
 			{
-				if (Fragebogenart == 0)
+				if (Fragebogenart == FragebogenArt.Basisfragebogen)
 				{
 					if (bfb == null)
 					{
@@ -319,7 +319,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 							bfb = new BasisFragebogen(srv, (Guid)Kategorisierung.BasisBogenID);
 						else
 						{
-							Fragebogen fb = FragebogenLst.Where(f => f.SystemID == 0).FirstOrDefault();
+							Fragebogen fb = FragebogenLst.Where(f => f.SystemID == FragebogenSystem.BasisFragebogen).FirstOrDefault();
 							if (fb == null)
 								bfb = new BasisFragebogen(srv, Guid.Empty);
 							else
@@ -356,7 +356,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 						bfb = new BasisFragebogen(srv, (Guid)Kategorisierung.BasisBogenID);
 					else
 					{
-						Fragebogen fb = FragebogenLst.Where(f => f.SystemID == 0).FirstOrDefault();
+						Fragebogen fb = FragebogenLst.Where(f => f.SystemID == FragebogenSystem.BasisFragebogen).FirstOrDefault();
 						if (fb == null)
 							bfb = new BasisFragebogen(srv, Guid.Empty);
 						else
@@ -379,7 +379,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 			{
 				// The basic questionnaire always uses system 0. Otherwise the system follows the
 				// Thema, or is 0 when no rating is found.
-				if (Fragebogenart == 0)
+				if (Fragebogenart == FragebogenArt.Basisfragebogen)
 					return 0;
 				else
 				{
@@ -431,7 +431,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 					// is added.
 					if (KModel.PostAdresse)
 					{
-						MitgliederAdressen adr = adrLst.Where(a => a.Mitgl_ID == KModel.Mitgl_ID && a.AdressArt == 1).FirstOrDefault();
+						MitgliederAdressen adr = adrLst.Where(a => a.Mitgl_ID == KModel.Mitgl_ID && a.AdressArt == AdressArt.Postadresse).FirstOrDefault();
 						if (adr != null)
 						{
 							adr.Land = KModel.paLand;
@@ -444,7 +444,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 							MitgliederAdressen adr1 = new MitgliederAdressen
 							{
 								Mitgl_ID = KModel.Mitgl_ID,
-								AdressArt = 1,
+								AdressArt = AdressArt.Postadresse,
 								Strasse = KModel.paStrasse,
 								Land = KModel.paLand,
 								Ort = KModel.paOrt,
@@ -457,7 +457,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 					// AdressArt 2 is the hut address, handled the same way as the postal one.
 					if (KModel.HuettenAdresse)
 					{
-						MitgliederAdressen adr = adrLst.Where(a => a.Mitgl_ID == KModel.Mitgl_ID && a.AdressArt == 2).FirstOrDefault();
+						MitgliederAdressen adr = adrLst.Where(a => a.Mitgl_ID == KModel.Mitgl_ID && a.AdressArt == AdressArt.Huettenadresse).FirstOrDefault();
 						if (adr != null)
 						{
 							adr.Land = KModel.haLand;
@@ -470,7 +470,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 							MitgliederAdressen adr1 = new MitgliederAdressen
 							{
 								Mitgl_ID = KModel.Mitgl_ID,
-								AdressArt = 2,
+								AdressArt = AdressArt.Huettenadresse,
 								Strasse = KModel.haStrasse,
 								Land = KModel.haLand,
 								Ort = KModel.haOrt,
@@ -580,9 +580,9 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 			{
 				// Status 8 marks a closed rating. A rating already at 8 or above is left unchanged
 				// and the method returns false, as it does when the rating cannot be written.
-				if (Kategorisierung.Status < 8)
+				if (Kategorisierung.Status < StatusBearbeitung.Fertig)
 				{
-					Kategorisierung.Status = 8;
+					Kategorisierung.Status = StatusBearbeitung.Fertig;
 					return UpdateKategorisierung();
 				}
 			}
@@ -738,7 +738,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 			{
 				if (fbDaten == null)
 				{
-					if (Fragebogenart == 0)
+					if (Fragebogenart == FragebogenArt.Basisfragebogen)
 					{
 						if (Kategorisierung.BasisBogenID != null)
 						{
@@ -747,7 +747,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 						}
 						else
 						{
-							Fragebogen fb = FragebogenLst.Where(f => f.SystemID == 0).FirstOrDefault();
+							Fragebogen fb = FragebogenLst.Where(f => f.SystemID == FragebogenSystem.BasisFragebogen).FirstOrDefault();
 							if (fb == null)
 							{
 								fbDaten = new FragebogenDaten(srv, Guid.Empty);

@@ -16,7 +16,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service {
             // Guid.Empty and every query below returns nothing.
             List<Fragebogen> fragebogens = srv.ReadFragebogen();
             if (fragebogens != null) {
-                Fragebogen fb = fragebogens.Where(f => f.SystemID == 1005).FirstOrDefault();
+                Fragebogen fb = fragebogens.Where(f => f.SystemID == FragebogenSystem.KinderFragebogen).FirstOrDefault();
                 if (fb != null) {
                     this.fragebogen = fb.FragebogenID;
                 }

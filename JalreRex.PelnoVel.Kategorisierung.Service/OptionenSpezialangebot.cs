@@ -5,11 +5,11 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
     /// </summary>
     public class OptionenSpezialangebot
     {
-        public const byte Biobauernhof = (byte)1;
-        public const byte Behindertenfreundlich = (byte)4;
-        public const byte Kinderbauernhof = (byte)5;
-        public const byte Reiterbauernhof = (byte)6;
-        public const byte Reitmoeglichkeit = (byte)7;
-        public const byte Vitalbauernhof = (byte)10;
+        public const byte Biobauernhof = 1;
+        public const byte Behindertenfreundlich = 4;
+        public const byte Kinderbauernhof = 5;
+        public const byte Reiterbauernhof = 6;
+        public const byte Reitmoeglichkeit = 7;
+        public const byte Vitalbauernhof = 10;
     }
 }

@@ -601,7 +601,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
 				// AngebotID 1 also stores the member number through UpdateSpezialisierungBio. Its
 				// own try block lets a failure there be logged without stopping the main update
 				// below.
-				if (sm.AngebotID == 1)
+				if (sm.AngebotID == OptionenSpezialangebot.Biobauernhof)
 				{
 					//Biobetrieb
 					try

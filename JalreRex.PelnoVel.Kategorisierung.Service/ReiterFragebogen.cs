@@ -22,7 +22,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
             var fbs = srv.ReadFragebogen();
             if (fbs != null)
             {
-                var fb = fbs.Where(f => f.SystemID == 1006).FirstOrDefault();
+                var fb = fbs.Where(f => f.SystemID == FragebogenSystem.ReiterFragebogen).FirstOrDefault();
                 if (fb != null)
                 {
                     fragebogen = fb.FragebogenID;

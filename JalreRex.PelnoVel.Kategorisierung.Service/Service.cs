@@ -320,7 +320,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                 Kategorisierungen k1 = DC.SetKategorisierungOffline(km.KategorisierungID);
                 if (k1 == null)
                     return false;
-                if (k1.Status != 5) //Offline
+                if (k1.Status != StatusBearbeitung.Offline)
                 {
                     InsertLog("Service.SetKategorisierungOffline", string.Format("Kategorisierung {0} Offline gestellt, Stored Procedure liefert abweichenden Status {1}", km.KategorisierungID, k1.Status));
                     return false;
@@ -398,9 +398,9 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                     return false;
                 Kategorisierungen k1 = kk.Where(k => k.KategorisierungID == km.KategorisierungID).FirstOrDefault();
                 km = new KategorisierungenModel(k1);
-                if (km.Status.Status == 5)
+                if (km.Status.Status == StatusBearbeitung.Offline)
                 {
-                    km.Status = new StatusModel(km.Kategorisierung, (byte)4);
+                    km.Status = new StatusModel(km.Kategorisierung, StatusBearbeitung.Bearbeitung);
                 }
 
                 k1 = DC.SetKategorisierungOnline(km);
@@ -651,7 +651,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                 Spezialisierungen s1 = DC.SetSpezialisierungOffline(sm.SpezialisierungID);
                 if (s1 == null)
                     return false;
-                if (s1.Status != 5) //Offline
+                if (s1.Status != StatusBearbeitung.Offline)
                 {
                     InsertLog("Service.SetSpezialisierungOffline", string.Format("Spezialisierung {0} Offline gestellt, Stored Procedure liefert abweichenden Status {1}", sm.SpezialisierungID, s1.Status));
                     return false;
@@ -747,9 +747,9 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                     return false;
                 Spezialisierungen s1 = sp.Where(k => k.SpezialisierungID == sm.SpezialisierungID).FirstOrDefault();
                 sm = new SpezialisierungenModel(s1);
-                if (sm.Status.Status == 5)
+                if (sm.Status.Status == StatusBearbeitung.Offline)
                 {
-                    sm.Status = new StatusModel(sm.Spezialisierung, (byte)4);
+                    sm.Status = new StatusModel(sm.Spezialisierung, StatusBearbeitung.Bearbeitung);
                 }
 
                 s1 = DC.SetSpezialisierungOnline(sm);

@@ -33,7 +33,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
             }
             catch
             {
-                FBSystem = 1010;
+                FBSystem = FragebogenSystem.VitalFragebogen;
             }
         }
 
@@ -343,7 +343,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
         }
 
         /// <summary>
-        /// Saves assessment header data. Assignments are changed only for system 0x03F2 (1010); for
+        /// Saves assessment header data. Assignments are changed only for system 1010 (Vital); for
         /// other systems the unchanged list is still written back. Any failure returns false.
         /// </summary>
         public bool ProcessResponse(SpezialisierungenModel sModel)
@@ -351,7 +351,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
             try
             {
                 List<SpezialisierungZuordnung> lst = this.SpezialisierungZuordnung;
-                if (sModel.FBSystem == 0x03F2)
+                if (sModel.FBSystem == FragebogenSystem.VitalFragebogen)
                 {
                     foreach (ZuordnungCheckboxes c in sModel.Zuordnungen)
                     {
@@ -505,7 +505,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
             int HauptNr = current.Nr.Value;
             byte SubNr = current.Sub1.Value;
             // A missing second subnumber counts as 0. Nr and Sub1 must be set or .Value throws.
-            byte SubNr2 = (byte)(current.Sub2.HasValue ? current.Sub2.Value : 0x00);
+            byte SubNr2 = (byte)(current.Sub2.HasValue ? current.Sub2.Value : 0);
 
             return Fragebogen.GetNextFrage(HauptNr, SubNr, SubNr2);
         }
@@ -513,7 +513,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
         {
             int HauptNr = current.Nr.Value;
             byte SubNr = current.Sub1.Value;
-            byte SubNr2 = (byte)(current.Sub2.HasValue ? current.Sub2.Value : 0x00);
+            byte SubNr2 = (byte)(current.Sub2.HasValue ? current.Sub2.Value : 0);
 
             return Fragebogen.GetPreviousFrage(HauptNr, SubNr, SubNr2);
         }

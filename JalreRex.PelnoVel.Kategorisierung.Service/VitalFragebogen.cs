@@ -24,7 +24,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
             var allFrgb = srv.ReadFragebogen();
             if (allFrgb != null)
             {
-                var vitalFrgb = allFrgb.Where(f => f.SystemID == 1010).FirstOrDefault();
+                var vitalFrgb = allFrgb.Where(f => f.SystemID == FragebogenSystem.VitalFragebogen).FirstOrDefault();
                 if (vitalFrgb != null)
                     fragebogen = vitalFrgb.FragebogenID;
             }

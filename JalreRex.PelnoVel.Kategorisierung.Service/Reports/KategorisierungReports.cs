@@ -290,7 +290,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service.Reports {
             if (e.ReportPath.Contains("Mindestkriterien")) {
                 FragebogenIF FB = null;
 
-                Guid? FbID = this.Fragebogen.Where(a => a.SystemID == 0)
+                Guid? FbID = this.Fragebogen.Where(a => a.SystemID == FragebogenSystem.BasisFragebogen)
                     .Select(b => b.FragebogenID).FirstOrDefault();
                 if (FbID != null) {
 
