@@ -33,7 +33,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
                 VH.Title = VH.TitelBeratung;
 
             if (kFragen.Kategorisierung.Kategorisierung && !kFragen.Kategorisierung.Basisvoraussetzung)
-                kFragen.Fragebogenart = 0;
+                kFragen.Fragebogenart = FragebogenArt.Basisfragebogen;
             else
             {
                 if (Fragebogenart.HasValue)
@@ -112,7 +112,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.MVC.Controllers
                 VH.Title = VH.TitelBeratung;
 
             if (kFragen.Kategorisierung.Kategorisierung && !kFragen.Kategorisierung.Basisvoraussetzung)
-                kFragen.Fragebogenart = 0;
+                kFragen.Fragebogenart = FragebogenArt.Basisfragebogen;
             else
             {
                 if (Fragebogenart.HasValue)
