@@ -190,19 +190,19 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                     {
                         benutzer = new List<Benutzer>();
                     }
-                    var benutzer1 = benutzer.Where(q => q.EMail == username).FirstOrDefault();
-                    if (benutzer1 == null)
+                    var offlineBenutzer = benutzer.Where(q => q.EMail == username).FirstOrDefault();
+                    if (offlineBenutzer == null)
                     {
-                        benutzer1 = new Benutzer() { EMail = username };
-                        benutzer.Add(benutzer1);
+                        offlineBenutzer = new Benutzer() { EMail = username };
+                        benutzer.Add(offlineBenutzer);
                     }
-                    benutzer1.Passwort = PasswortHash(b.Passwort, b.UserID);
-                    benutzer1.UserID = b.UserID;
-                    benutzer1.Name = b.Name;
-                    benutzer1.Bundesland = b.Bundesland;
-                    benutzer1.BundeslandGesamt = b.BundeslandGesamt;
-                    benutzer1.Kategorisierung = b.Kategorisierung;
-                    benutzer1.Locked = b.Locked;
+                    offlineBenutzer.Passwort = PasswortHash(b.Passwort, b.UserID);
+                    offlineBenutzer.UserID = b.UserID;
+                    offlineBenutzer.Name = b.Name;
+                    offlineBenutzer.Bundesland = b.Bundesland;
+                    offlineBenutzer.BundeslandGesamt = b.BundeslandGesamt;
+                    offlineBenutzer.Kategorisierung = b.Kategorisierung;
+                    offlineBenutzer.Locked = b.Locked;
                     try
                     {
                         TextWriter writer = GetTextWriter("Benutzer");
@@ -1353,9 +1353,9 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service
                 try
                 {
                     string clientFile = Path.Combine(workpath, "service.log");
-                    StreamWriter info1 = new StreamWriter(clientFile, true);
-                    info1.WriteLine(string.Format("{0} {1}: {2} : {3}", DateTime.Now.ToShortDateString(), DateTime.Now.ToLongTimeString(), info, meldung));
-                    info1.Close();
+                    StreamWriter writer = new StreamWriter(clientFile, true);
+                    writer.WriteLine(string.Format("{0} {1}: {2} : {3}", DateTime.Now.ToShortDateString(), DateTime.Now.ToLongTimeString(), info, meldung));
+                    writer.Close();
                 }
                 catch
                 {

@@ -521,8 +521,7 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service.Reports {
         System.Globalization.CultureInfo tempculture = System.Globalization.CultureInfo.GetCultureInfo("de-at");
         deviceinfo = string.Format(tempculture, deviceinfo, 8.19, 11.622, 0.0);
  
-        byte[] logger = report.Render("PDF", deviceinfo, out mimeType, out encoding, out extension, out streams, out warnings);
-        return logger;
+        return report.Render("PDF", deviceinfo, out mimeType, out encoding, out extension, out streams, out warnings);
     }
 }
 }
