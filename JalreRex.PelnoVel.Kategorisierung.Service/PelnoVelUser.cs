@@ -60,13 +60,13 @@ namespace JalreRex.PelnoVel.Kategorisierung.Service {
         public bool IsInRole(string role) {
             if (user == null) return false;
             switch (role) {
-                case "BeraterIn":
+                case KategorisierungUserRole.BeraterIn:
                     return user.Beratung;
-                case "KategorisiererIn":
+                case KategorisierungUserRole.KategorisiererIn:
                     return user.Kategorisierung;
-                case "MitarbeiterIn":
+                case KategorisierungUserRole.MitarbeiterIn:
                     return true;
-                case "Admin":   // die Benutzerdaten kennen keine Administratoren
+                case KategorisierungUserRole.Admin:   // die Benutzerdaten kennen keine Administratoren
                 default:
                     return false;
             }
